@@ -1,0 +1,31 @@
+namespace DrariRia.UIElements.Win32
+{
+    /// <summary>
+    /// Header item flags
+    /// </summary>
+    public enum HDI
+    {
+        HDI_WIDTH = 1,
+
+        /// <summary>
+        /// HDI_HEIGHT is the same bit as HDI_WIDTH, so both set or test mask bit 0x0001.
+        /// </summary>
+        HDI_HEIGHT = HDI_WIDTH,
+
+        HDI_TEXT = 0x0002,
+
+        HDI_FORMAT = 0x0004,
+
+        HDI_LPARAM = 0x0008,
+
+        HDI_BITMAP = 0x0010,
+
+        HDI_IMAGE = 0x0020,
+
+        HDI_DI_SETITEM = 0x0040,
+
+        HDI_ORDER = 0x0080,
+
+        HDI_FILTER = 0x0100,
+    }
+}
