@@ -1,6 +1,8 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using Crownwood.Magic.Controls;
+using TabControl = Crownwood.Magic.Controls.TabControl;
+using TabPage = Crownwood.Magic.Controls.TabPage;
 using DrariRia.UIElements.Forms;
 
 namespace DrariRia.UIElements.Frame

@@ -1,4 +1,4 @@
-using DrariRia.Common.Config.Applications.CydeToApplications;
+using static DrariRia.Common.Config.Applications.CydeToApplications;
 using DrariRia.Common.Config.Menus;
 using DrariRia.Functions.Config;
 using DrariRia.UIElements.MessageHelpers;

@@ -9,6 +9,8 @@ namespace DrariRia.UIElements.ToolStripConfig
         /// Menu is 0, so an unset field means menu editing.
         /// </summary>
         Menu = 0,
-        ToolsBar = 1
+        ToolsBar = 1,
+        MenuStrip = Menu,
+        MenuEdit = Menu
     }
 }

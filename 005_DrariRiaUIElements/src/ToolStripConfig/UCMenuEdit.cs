@@ -1188,12 +1188,12 @@ namespace DrariRia.UIElements.ToolStripConfig
         private CheckBox checkBox_Menu_Visibled;
         private CheckBox checkBox_Menu_Checked;
         private ModalityComboBox modalityComboBox_Menu_Filter;
-        private TextBox textBox_Menu_ImageFileName;
-        private TextBox textBox_Menu_TipText;
-        private TextBox textBox_Menu_DisplayText;
-        private TextBox textBox_Menu_Description;
-        private TextBox textBox_Menu_Option;
-        private TextBox textBox_Menu_Name;
+        private System.Windows.Forms.TextBox textBox_Menu_ImageFileName;
+        private System.Windows.Forms.TextBox textBox_Menu_TipText;
+        private System.Windows.Forms.TextBox textBox_Menu_DisplayText;
+        private System.Windows.Forms.TextBox textBox_Menu_Description;
+        private System.Windows.Forms.TextBox textBox_Menu_Option;
+        private System.Windows.Forms.TextBox textBox_Menu_Name;
         private Label label_Menu_Option;
         private Label label_Menu_Visibled;
         private Label label_Menu_Name;
