@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
+using DrariRia.Common.Config.Applications;
 using DrariRia.UIElements.Forms;
 
 namespace DrariRia.Start
@@ -16,7 +18,22 @@ namespace DrariRia.Start
             Environment.CurrentDirectory = Application.StartupPath;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new BaseMainForm { Text = "DrariRia" });
+            // ExtendForm hosts its children as MDI children, so it must be an MDI container.
+            var mainForm = new ExtendForm { Text = "DrariRia", IsMdiContainer = true, Size = new Size(1024, 768) };
+            // One child window per application of the catalogue, named by its framework instance.
+            foreach (CydeToApplications.ApplicationItem application in new[]
+            {
+                CydeToApplications.Query, CydeToApplications.ImageShow,
+                CydeToApplications.MPR, CydeToApplications.Stitch
+            })
+            {
+                mainForm.AddChild(new ChildForm
+                {
+                    Name = application.FrameworkInstanceName,
+                    DisplayName = application.FrameworkInstanceName
+                });
+            }
+            Application.Run(mainForm);
         }
     }
 }

@@ -209,6 +209,10 @@ namespace DrariRia.UIElements.Forms
             if (ChildFormCollenction.Contains(childForm))
             {
                 ChildFormCollenction.Remove(childForm);
+                // The window is hidden too; it stays an MDI child, and the caller still owns it.
+                // The host may not report the child it activates next, so its button is pushed here.
+                childForm.Hide();
+                ExtendForm_MdiChildActivate(this, EventArgs.Empty);
 
                 // Repaint is requested before the button lookup, so it still happens if no
                 // matching button exists.

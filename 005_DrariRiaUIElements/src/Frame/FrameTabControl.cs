@@ -136,16 +136,15 @@ namespace DrariRia.UIElements.Frame
         {
             get
             {
-                if (_selectedTab == null)
+                // Scans on every read, so the answer follows SelectPage, RemovePage and ClearPage
+                // (null when no page is selected). If several pages report Selected, the last one
+                // in Tabs wins.
+                _selectedTab = null;
+                foreach (TabPage tp in _tabList)
                 {
-                    // Scans only while nothing is cached. If several pages report Selected, the
-                    // last one in Tabs wins.
-                    foreach (TabPage tp in _tabList)
+                    if (tp.Selected)
                     {
-                        if (tp.Selected)
-                        {
-                            _selectedTab = tp;
-                        }
+                        _selectedTab = tp;
                     }
                 }
                 return _selectedTab;
