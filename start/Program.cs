@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DrariRia.Common.Config.Applications;
 using DrariRia.UIElements.Forms;
+using DrariRia.UIElements.StatusBars;
 
 namespace DrariRia.Start
 {
@@ -33,6 +34,11 @@ namespace DrariRia.Start
                     DisplayName = application.FrameworkInstanceName
                 });
             }
+            // The status bar docks at the bottom of the main window, below the MDI area.
+            var statusBar = new CydeToStatusBarStrip { Dock = DockStyle.Bottom };
+            mainForm.Controls.Add(statusBar);
+            statusBar.ShowUserInformation(Environment.UserName);
+            statusBar.Show(new StatusMessage { ActiveString = "Ready" });
             Application.Run(mainForm);
         }
     }

@@ -407,6 +407,9 @@ namespace DrariRia.UIElements.ComboBox
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
+            // The combo's own one-pixel list is closed first, as it would hold the mouse (under
+            // Mono it opens once the combo has an item).
+            this.DroppedDown = false;
             // The popup opens at the control's bottom-left corner, in screen coordinates.
             this.GetModalityPopupMenu().TrackPopup(this.PointToScreen(new Point(0, this.Height)));
        }
@@ -455,7 +458,9 @@ namespace DrariRia.UIElements.ComboBox
         private void RefreshControls()
         {
             // Controls.Clear removes the controls without disposing them. controlList keeps the
-            // same instances for the re-add.
+            // same instances for the re-add. Layout stays suspended meanwhile: each remove or add
+            // would lay the panel out, which calls this method again (under Mono without end).
+            this.SuspendLayout();
             this.Controls.Clear();
             
             int top= 0;
@@ -479,6 +484,7 @@ namespace DrariRia.UIElements.ComboBox
                     left = 2;
                 }
             }
+            this.ResumeLayout(false);
         }
 
         private RadioButton CreateRadioButton(string text, string value)
