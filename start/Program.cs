@@ -2,8 +2,13 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DrariRia.Common.Config.Applications;
+using DrariRia.Functions.Config;
 using DrariRia.UIElements.Forms;
+using DrariRia.UIElements.License;
 using DrariRia.UIElements.StatusBars;
+using DrariRia.UIElements.ToolsBar;
+using DrariRia.UIElements.ToolStripConfig;
+using DrariRia.UIElements.UISetting;
 
 namespace DrariRia.Start
 {
@@ -19,8 +24,20 @@ namespace DrariRia.Start
             Environment.CurrentDirectory = Application.StartupPath;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+
+            // The hardware key names the workstation's type and version (Unknown and Standard without one).
+            DefaultSetting.WorkStationType = CheckLicense.GetWorkStationType();
+            DefaultSetting.WorkStationVersion = CheckLicense.GetWorkStationVersion();
+
+            // The function catalogue gives the main window's menu and each application's toolbar.
+            AppConfigMgt.Load();
             // ExtendForm hosts its children as MDI children, so it must be an MDI container.
-            var mainForm = new ExtendForm { Text = "DrariRia", IsMdiContainer = true, Size = new Size(1024, 768) };
+            var mainForm = new ExtendForm { Text = "DrariRia", IsMdiContainer = true, Size = new Size(1100, 700) };
+            var menu = DrariRia.UIElements.Menus.MenuStrip.CreateMenuStrip();
+            ToolBarConfigHelper.CreateMenuStrip(menu, AppConfigMgt.Config.GetMenuCollection(CydeToApplications.MainFramework));
+            mainForm.MainMenuStrip = menu;
+            mainForm.Controls.Add(menu);
+
             // One child window per application of the catalogue, named by its framework instance.
             foreach (CydeToApplications.ApplicationItem application in new[]
             {
@@ -28,12 +45,20 @@ namespace DrariRia.Start
                 CydeToApplications.MPR, CydeToApplications.Stitch
             })
             {
-                mainForm.AddChild(new ChildForm
+                var child = new ChildForm
                 {
                     Name = application.FrameworkInstanceName,
                     DisplayName = application.FrameworkInstanceName
-                });
+                };
+                var toolbar = new ToolsStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
+                ToolBarConfigHelper.CreateMenuStrip(toolbar, AppConfigMgt.Config.GetMenuCollection(application));
+                // Under Mono a docked strip keeps its text height, so the icons' height is given.
+                toolbar.AutoSize = false;
+                toolbar.Height = DefaultSetting.ToolBarIconSize.Size.Height + 16;
+                child.Controls.Add(toolbar);
+                mainForm.AddChild(child);
             }
+
             // The status bar docks at the bottom of the main window, below the MDI area.
             var statusBar = new CydeToStatusBarStrip { Dock = DockStyle.Bottom };
             mainForm.Controls.Add(statusBar);

@@ -390,7 +390,7 @@ namespace DrariRia.UIElements.ToolStripConfig
             // The definition is stored on both the host and the hosted track bar; searches and
             // image fitting read the host's tag. The slider starts at the middle value 10 of the
             // range 1 to 20.
-            return new ToolStripControlHost(new System.Windows.Forms.TrackBar() { Minimum = 1, Maximum = 20, Name = item.Name, Size = new Size(164, 45), AutoSize = true, Visible = item.Visibled, Tag = item, TickStyle = TickStyle.Both, Value = 10 }) { ToolTipText = item.TipText, Tag = item };
+            return new ToolStripControlHost(new System.Windows.Forms.TrackBar() { Minimum = 1, Maximum = 20, Name = item.Name, Size = new Size(164, 45), AutoSize = true, Visible = item.Visibled, Tag = item, TickStyle = TickStyle.Both, Value = 10 }) { Name = item.Name, ToolTipText = item.TipText, Tag = item };
         }
         /// <summary>
         /// 创建下拉框
