@@ -50,12 +50,14 @@ namespace DrariRia.Start
                     Name = application.FrameworkInstanceName,
                     DisplayName = application.FrameworkInstanceName
                 };
-                var toolbar = new ToolsStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
+                var toolbar = ToolsStrip.CreateToolsStrip();
                 ToolBarConfigHelper.CreateMenuStrip(toolbar, AppConfigMgt.Config.GetMenuCollection(application));
                 // Under Mono a docked strip keeps its text height, so the icons' height is given.
                 toolbar.AutoSize = false;
                 toolbar.Height = DefaultSetting.ToolBarIconSize.Size.Height + 16;
-                child.Controls.Add(toolbar);
+                var container = new toolStripContainer { Dock = DockStyle.Fill };
+                container.TopToolStripPanel.Controls.Add(toolbar);
+                child.Controls.Add(container);
                 mainForm.AddChild(child);
             }
 

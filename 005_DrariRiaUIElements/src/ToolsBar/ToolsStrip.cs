@@ -552,15 +552,13 @@ namespace DrariRia.UIElements.ToolsBar
             switch (menuItem.Type)
             {
                 case MenuType.MenuItem:
-                    break;
-                case MenuType.DropDown:
                     {
                         var dropDown = item as ToolStripMenuItem;
                         if (dropDown != null)
                             CheckContext(dropDown.DropDownItems, filter);
                     }
                     break;
-                case MenuType.Button:
+                case MenuType.DropDownButton:
                     {
                         var dropDown = item as ToolStripDropDownButton;
                         if (dropDown != null)

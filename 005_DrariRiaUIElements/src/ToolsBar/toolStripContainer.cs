@@ -3,6 +3,7 @@ namespace DrariRia.UIElements.ToolsBar
     using DrariRia.UIElements.Themes.Styles;
     using System.Drawing;
     using System.Drawing.Drawing2D;
+    using System.Reflection;
     using System.Windows.Forms;
 
     /// <summary>
@@ -27,6 +28,10 @@ namespace DrariRia.UIElements.ToolsBar
 
         private void Initialize()
         {
+            // Windows gives ToolStripPanel the SupportsTransparentBackColor style; Mono does not,
+            // and without it refuses the transparent colour below.
+            foreach (Control panel in new Control[] { TopToolStripPanel, BottomToolStripPanel, RightToolStripPanel, LeftToolStripPanel })
+                typeof(Control).GetMethod("SetStyle", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { ControlStyles.SupportsTransparentBackColor, true });
             TopToolStripPanel.BackColor = toolstrippanelBackColor;
             BottomToolStripPanel.BackColor = toolstrippanelBackColor;
             RightToolStripPanel.BackColor = toolstrippanelBackColor;
