@@ -1,10 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DrariRia.Common.Config.Applications;
+using DrariRia.Common.Config.Menus;
 using DrariRia.Functions.Config;
 using DrariRia.UIElements.Forms;
 using DrariRia.UIElements.License;
+using DrariRia.UIElements.MenuEdits;
 using DrariRia.UIElements.StatusBars;
 using DrariRia.UIElements.ToolsBar;
 using DrariRia.UIElements.ToolStripConfig;
@@ -37,6 +41,13 @@ namespace DrariRia.Start
             ToolBarConfigHelper.CreateMenuStrip(menu, AppConfigMgt.Config.GetMenuCollection(CydeToApplications.MainFramework));
             mainForm.MainMenuStrip = menu;
             mainForm.Controls.Add(menu);
+            // Tools > Edit Toolbars... edits the toolbar of the child in front.
+            var toolbars = new Dictionary<string, ToolsStrip>();
+            ToolStripItem editToolbar = ToolBarConfigHelper.GetToolStripItem(menu, "EditToolbar");
+            if (editToolbar != null)
+            {
+                editToolbar.Click += (s, e) => EditToolbar(mainForm, toolbars);
+            }
 
             // One child window per application of the catalogue, named by its framework instance.
             foreach (CydeToApplications.ApplicationItem application in new[]
@@ -51,6 +62,7 @@ namespace DrariRia.Start
                     DisplayName = application.FrameworkInstanceName
                 };
                 var toolbar = ToolsStrip.CreateToolsStrip();
+                toolbars[application.FrameworkInstanceName] = toolbar;
                 ToolBarConfigHelper.CreateMenuStrip(toolbar, AppConfigMgt.Config.GetMenuCollection(application));
                 // Under Mono a docked strip keeps its text height, so the icons' height is given.
                 toolbar.AutoSize = false;
@@ -67,6 +79,43 @@ namespace DrariRia.Start
             statusBar.ShowUserInformation(Environment.UserName);
             statusBar.Show(new StatusMessage { ActiveString = "Ready" });
             Application.Run(mainForm);
+        }
+
+        /// <summary>
+        /// Opens MenuEdit on the toolbar of the child in front; when it closes, the edited layout
+        /// is saved into the catalogue and that toolbar is rebuilt from it.
+        /// </summary>
+        private static void EditToolbar(Form mainForm, Dictionary<string, ToolsStrip> toolbars)
+        {
+            Form child = mainForm.ActiveMdiChild;
+            CydeToApplications.ApplicationItem application = new[]
+            {
+                CydeToApplications.Query, CydeToApplications.ImageShow, CydeToApplications.MPR, CydeToApplications.Stitch
+            }.FirstOrDefault(a => child != null && a.FrameworkInstanceName == child.Name);
+            ToolsStrip toolbar;
+            if (application == null || !toolbars.TryGetValue(application.FrameworkInstanceName, out toolbar))
+            {
+                return;
+            }
+            MenusCollection layout = AppConfigMgt.Config.GetMenuCollection(application);
+            using (var editor = new Form { Text = "Edit Toolbar: " + child.Name, Size = new Size(800, 200), StartPosition = FormStartPosition.CenterParent })
+            {
+                var close = new Button { Text = "Close", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+                editor.Controls.Add(new MenuEdit(layout, layout, application, MenuEditType.ToolsBar, "", false));
+                editor.Controls.Add(close);
+                editor.CancelButton = close;
+                editor.ShowDialog(mainForm);
+            }
+            // The edit menu reloads the catalogue when it is built, so the edited layout goes back
+            // into the catalogue now loaded before that is saved.
+            AppConfig config = AppConfigMgt.Config;
+            if (application == CydeToApplications.Query) config.QueryCollection = layout;
+            else if (application == CydeToApplications.ImageShow) config.ImageViewCollection = layout;
+            else if (application == CydeToApplications.MPR) config.MPRCollection = layout;
+            else config.StitchCollection = layout;
+            AppConfigMgt.Save();
+            toolbar.Items.Clear();
+            ToolBarConfigHelper.CreateMenuStrip(toolbar, layout);
         }
     }
 }

@@ -240,6 +240,9 @@ namespace DrariRia.UIElements.MenuEdits
                         Type = MenuType.MenuItem,
                         Name = "NewMenuItem",
                         DisplayText = LocalizationMgt.GetString("RDWEPLUS_CONTROLS_MENUEDIT_NEWMENUITEM_DISPLAYTEXT"),
+                        // A new item's style is otherwise None: it would show blank, and
+                        // MenuEditForm refuses a style that is not in its list.
+                        DisplayStyle = ToolStripItemDisplayStyle.Text,
                         Visibled = true,
                     };
 
@@ -261,6 +264,7 @@ namespace DrariRia.UIElements.MenuEdits
                         Type = MenuType.MenuItem,
                         Name = "NewSubMenuItem",
                         DisplayText = LocalizationMgt.GetString("RDWEPLUS_CONTROLS_MENUEDIT_NEWSUBMENUITEM_DISPLAYTEXT"),
+                        DisplayStyle = ToolStripItemDisplayStyle.Text,
                         Visibled = true,
                     };
                     // A sub-item is appended as the last child of the selected item, not placed
@@ -407,7 +411,9 @@ namespace DrariRia.UIElements.MenuEdits
             {
                 if (_toolStrip == null)
                 {
+                    // The strip's own font and icon menu would open together with the edit menu.
                     _toolStrip = MenuStrip.CreateMenuStrip();
+                    ((MenuStrip)_toolStrip).ShowedContextMenu = false;
                 }
 
             }
@@ -416,6 +422,10 @@ namespace DrariRia.UIElements.MenuEdits
                 if (_toolStrip == null)
                 {
                     _toolStrip = ToolsStrip.CreateToolsStrip();
+                    // Under Mono a docked strip keeps its text height and cuts the icons, so the
+                    // icons' height is given.
+                    _toolStrip.AutoSize = false;
+                    _toolStrip.Height = _toolStrip.ImageScalingSize.Height + 16;
                 }
                 
             }
@@ -603,35 +613,12 @@ namespace DrariRia.UIElements.MenuEdits
 
             if (e.Button == MouseButtons.Right)
             {
-                Point point = new Point(0, 0);
-                // Items in a drop-down are positioned relative to that drop-down window. Items on
-                // the main strip start from this control's screen position. Overflowed items start
-                // from the overflow drop-down.
-                if (item.Owner is ToolStripDropDownMenu menu)
-                {
-                    point.Offset(menu.Location);
-                }
-                else
-                {
-                    if (item.Owner == _toolStrip)
-                    {
-                        point = this.PointToScreen(Location);
-                    }
-
-                    if (item.IsOnOverflow)
-                    {
-                        if (item.OwnerItem is ToolStripOverflowButton toolStripOverflowButton)
-                        {
-                            point = toolStripOverflowButton.DropDown.Location;
-                        }
-                    }
-                }
-                // Screen position is the owner's origin plus the item's bounds plus the mouse
-                // offset inside the item. Example: drop-down at (300,200), item bounds at (2,44),
-                // click at (10,5) gives the menu at (312,249).
-                point.Offset(item.Bounds.Location);
+                // The menu opens at the pointer. The mouse offsets of an item's MouseDown are
+                // relative to the item on .NET but to the owning strip under Mono, so a position
+                // built from the item's bounds lands away from the pointer; the screen position is
+                // read directly instead.
                 editContextMenu.CurrentOptionMenuItem = currentSelectMenuItem;
-                editContextMenu.Show(point.X + e.X, point.Y + e.Y);
+                editContextMenu.Show(Control.MousePosition);
             }
         }
 

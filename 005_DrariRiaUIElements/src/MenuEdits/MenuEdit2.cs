@@ -563,7 +563,7 @@ namespace DrariRia.UIElements.MenuEdits
                         else
                         {
                             foreach (TreeNode node in unUsedTreeView.Nodes.Find(imenuitem.Name, false))
-                                node.Nodes.Remove(node);
+                                node.Remove();
                         }
                     }
                 }
@@ -612,7 +612,7 @@ namespace DrariRia.UIElements.MenuEdits
                 else
                 {
                     foreach (TreeNode node in treeView.Nodes.Find(imenuitem.Name, false))
-                        node.Nodes.Remove(node);
+                        node.Remove();
                 }
             }
             treeView.SelectedNode = null;
@@ -763,7 +763,7 @@ namespace DrariRia.UIElements.MenuEdits
             {
                 menuItem.Filter = this.FilterValues;
             }
-            int index = 0;
+            int index = -1;
             string[] split = menuItem.Filter.Split(UISetting.DefaultDelimiter.Delimiter);
             for (int j = 0; j < split.Length; j++)
             {

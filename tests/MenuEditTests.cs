@@ -1,0 +1,259 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DrariRia.Common.Config.Applications;
+using DrariRia.Common.Config.Menus;
+using DrariRia.UIElements.MenuEdits;
+using DrariRia.UIElements.Skin;
+using DrariRia.UIElements.ToolStripConfig;
+using XMLConfigLibrary;
+using Xunit;
+using FunctionsConfig = DrariRia.Functions.Config.AppConfig;
+
+namespace DrariRia.Tests
+{
+    /// <summary>
+    /// MenuEdit on the image viewer's toolbar from the shipped catalogue: right-clicking an item
+    /// opens the edit menu, and each option changes the layout and the strip; MenuEditForm and
+    /// MenuSelectedForm are answered through their real windows.
+    /// </summary>
+    public class MenuEditTests
+    {
+        public MenuEditTests()
+        {
+            SkinManager.SkinBase = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Skin");
+        }
+
+        /// <summary>A fresh copy of the shipped catalogue, since the editor changes it in place.</summary>
+        private static FunctionsConfig Catalogue()
+        {
+            var manager = new ConfigManager
+            {
+                FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "CydeTo4.Functions.Config.xml"),
+                Config = new FunctionsConfig()
+            };
+            Assert.True(manager.Load());
+            return (FunctionsConfig)manager.Config;
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        private static Control[] AllControls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c))).ToArray();
+        }
+
+        private static string Names(MenusCollection items)
+        {
+            return string.Join(",", items.Cast<IMenuItem>().Select(i => i.Name == "" ? "-" : i.Name));
+        }
+
+        private static string Names(ToolStripItemCollection items)
+        {
+            return string.Join(",", items.Cast<ToolStripItem>().Select(i => i.Name == "" ? "-" : i.Name));
+        }
+
+        /// <summary>The named functions a MenuSelectedForm lists.</summary>
+        private static string Listed(ListView list)
+        {
+            return string.Join(",", list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).Where(n => n != ""));
+        }
+
+        /// <summary>
+        /// Answers the next visible window of type T from inside its modal loop.
+        /// </summary>
+        private static void AnswerNext<T>(Action<T> answer) where T : Form
+        {
+            AnswerNext(f => f is T, f => answer((T)f));
+        }
+
+        /// <summary>Answers the next message box with the button of that text.</summary>
+        private static void AnswerMessage(string button, Action<Form> seen = null)
+        {
+            AnswerNext(f => f.GetType().Name.Contains("MessageBox"), f =>
+            {
+                seen?.Invoke(f);
+                AllControls(f).OfType<Button>().First(b => b.Text == button).PerformClick();
+            });
+        }
+
+        private static void AnswerNext(Func<Form, bool> match, Action<Form> answer)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+                if (dialog == null)
+                {
+                    return;
+                }
+                timer.Stop();
+                timer.Dispose();
+                answer(dialog);
+            };
+            timer.Start();
+        }
+
+        /// <summary>Right-clicks the strip item as the mouse would and clicks the edit-menu entry.</summary>
+        private static void Choose(MenuEdit editor, ToolStripItem item, string option)
+        {
+            var press = new MouseEventArgs(MouseButtons.Right, 1, 4, 4, 0);
+            typeof(ToolStripItem).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, new object[] { press });
+            var menu = Field<MenuEditContextMenu>(editor, "editContextMenu");
+            Assert.True(menu.Visible);
+            ToolStripItem entry = menu.Items[option];
+            Assert.True(entry.Enabled, option);
+            entry.PerformClick();
+        }
+
+        private static MenuEdit Editor(MenusCollection layout, out Form host, out ToolStrip strip)
+        {
+            var editor = new MenuEdit(layout, CydeToApplications.ImageShow, MenuEditType.ToolsBar, "", false);
+            host = new Form { Size = new Size(800, 300) };
+            host.Controls.Add(editor);
+            host.Show();
+            Application.DoEvents();
+            strip = Field<ToolStrip>(editor, "_toolStrip");
+            return editor;
+        }
+
+        [Fact]
+        public void EditMenuOptionsChangeTheLayoutAndTheStrip()
+        {
+            MenusCollection layout = Catalogue().ImageViewCollection;
+            MenuEdit editor = Editor(layout, out Form host, out ToolStrip strip);
+            using (host)
+            {
+                // The edit menu is the catalogue's toolbar edit collection; entries follow the
+                // selected item's type.
+                var menu = Field<MenuEditContextMenu>(editor, "editContextMenu");
+                Assert.Equal("MoveUp,MoveDown,-,InsertButton,InsertDropDownButton,InsertSplitButton,InsertSeparator,InsertMenuItem,InsertSubMenuItem,-,EditItem,DeleteItem", Names(menu.Items));
+                Choose(editor, strip.Items["Zoom"], "MoveDown");
+                Assert.False(menu.Items["InsertMenuItem"].Enabled);
+                Assert.Equal("Layout,-,WindowLevel,Pan,Zoom,-,CineSpeed", Names(layout));
+                Assert.Equal(Names(layout), Names(strip.Items));
+
+                Choose(editor, strip.Items["Zoom"], "MoveUp");
+                Assert.Equal("Layout,-,WindowLevel,Zoom,Pan,-,CineSpeed", Names(strip.Items));
+
+                Choose(editor, strip.Items["Pan"], "InsertSeparator");
+                Assert.Equal("Layout,-,WindowLevel,Zoom,Pan,-,-,CineSpeed", Names(layout));
+
+                // Delete, after its question.
+                AnswerMessage("OK");
+                Choose(editor, strip.Items["Zoom"], "DeleteItem");
+                Assert.Equal("Layout,-,WindowLevel,Pan,-,-,CineSpeed", Names(strip.Items));
+
+                // Edit: the form's OK writes the fields into the item.
+                AnswerNext<MenuEditForm>(form =>
+                {
+                    Field<TextBox>(form, "textBox_Menu_DisplayText").Text = "Move";
+                    Field<Button>(form, "button_Menu_Ok").PerformClick();
+                });
+                Choose(editor, strip.Items["Pan"], "EditItem");
+                Assert.Equal("Move", layout.GetMenuItem("Pan").DisplayText);
+                Assert.Equal("Move", strip.Items["Pan"].Text);
+
+                // A new button takes the function picked from the application's catalogue.
+                AnswerNext<MenuEditForm>(form =>
+                {
+                    AnswerNext<MenuSelectedForm>(pick =>
+                    {
+                        ListView list = Field<ListView>(pick, "listViewFunctionList");
+                        Assert.Equal("Zoom", Listed(list));
+                        list.Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == "Zoom").Selected = true;
+                        Field<Button>(pick, "buttonOK").PerformClick();
+                    });
+                    Field<Button>(form, "button_Menu_SelectedFunction").PerformClick();
+                    Field<Button>(form, "button_Menu_Ok").PerformClick();
+                });
+                Choose(editor, strip.Items["Pan"], "InsertButton");
+                Assert.Equal("Layout,-,WindowLevel,Pan,Zoom,-,-,CineSpeed", Names(strip.Items));
+                Assert.IsType<ToolStripButton>(strip.Items["Zoom"]);
+
+                // Split and drop-down buttons need an image from the skin before OK takes them.
+                foreach (string option in new[] { "InsertSplitButton", "InsertDropDownButton" })
+                {
+                    AnswerNext<MenuEditForm>(form =>
+                    {
+                        Field<TextBox>(form, "textBox_Menu_ImageFileName").Text = "pan.png";
+                        Field<Button>(form, "button_Menu_Ok").PerformClick();
+                    });
+                    Choose(editor, strip.Items["Zoom"], option);
+                }
+                Assert.Equal("Layout,-,WindowLevel,Pan,Zoom,NewDropDownButton,NewSplitButton,-,-,CineSpeed", Names(layout));
+                Assert.IsType<ToolStripSplitButton>(strip.Items["NewSplitButton"]);
+                Assert.IsType<ToolStripDropDownButton>(strip.Items["NewDropDownButton"]);
+
+                // Menu items go beside a drop-down entry and inside a drop-down button.
+                var dropDown = (ToolStripDropDownButton)strip.Items["Layout"];
+                Choose(editor, dropDown.DropDownItems["Layout1x1"], "InsertMenuItem");
+                dropDown = (ToolStripDropDownButton)strip.Items["Layout"];
+                Choose(editor, dropDown, "InsertSubMenuItem");
+                Assert.Equal("Layout1x1,NewMenuItem,Layout2x2,NewSubMenuItem", Names(layout.GetMenuItem("Layout").Items));
+                dropDown = (ToolStripDropDownButton)strip.Items["Layout"];
+                Assert.Equal("Layout1x1,NewMenuItem,Layout2x2,NewSubMenuItem", Names(dropDown.DropDownItems));
+                Assert.Equal("New Sub Menu Item", dropDown.DropDownItems["NewSubMenuItem"].Text);
+            }
+        }
+
+        [Fact]
+        public void MoveUpOnTheFirstItemChangesNothing()
+        {
+            MenusCollection layout = Catalogue().ImageViewCollection;
+            MenuEdit editor = Editor(layout, out Form host, out ToolStrip strip);
+            using (host)
+            {
+                ToolStripItem first = strip.Items[0];
+                Choose(editor, first, "MoveUp");
+                Assert.Equal("Layout,-,WindowLevel,Zoom,Pan,-,CineSpeed", Names(layout));
+                Assert.Same(first, strip.Items[0]);
+            }
+        }
+
+        [Fact]
+        public void AFunctionTheLayoutAlreadyHoldsCannotBePickedAgain()
+        {
+            FunctionsConfig catalogue = Catalogue();
+            using (var pick = new MenuSelectedForm(catalogue.ImageViewCollection, Catalogue().ImageViewCollection, MenuEditType.ToolsBar))
+            {
+                ListView list = Field<ListView>(pick, "listViewFunctionList");
+                Assert.Equal("", Listed(list));
+
+                // With used functions listed, a used one is marked and OK stays off.
+                Field<CheckBox>(pick, "checkBoxNoUsed").Checked = false;
+                ListViewItem zoom = list.Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == "Zoom");
+                Assert.Equal("√", zoom.Text);
+                zoom.Selected = true;
+                Assert.False(Field<Button>(pick, "buttonOK").Enabled);
+                Assert.Null(pick.selectedMenuItem);
+            }
+        }
+
+        [Fact]
+        public void OkRefusesAnEmptyDisplayText()
+        {
+            IMenuItem view = Catalogue().CydeTo3ApplicationCollection.GetMenuItem("View");
+            using (var form = new MenuEditForm(Catalogue().CydeTo3ApplicationCollection, CydeToApplications.MainFramework, view, MenuEditType.Menu, "", false))
+            {
+                form.Show();
+                Field<TextBox>(form, "textBox_Menu_DisplayText").Text = "";
+                Field<TextBox>(form, "textBox_Menu_Description").Text = "Changed";
+                bool asked = false;
+                AnswerMessage("OK", box => asked = true);
+                Field<Button>(form, "button_Menu_Ok").PerformClick();
+                Assert.True(asked);
+                Assert.True(form.Visible);
+                Assert.NotEqual(DialogResult.OK, form.DialogResult);
+                Assert.Equal("View", view.DisplayText);
+                Assert.Equal("View", view.Description);
+            }
+        }
+    }
+}
