@@ -75,7 +75,7 @@ namespace DrariRia.Tests
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != host && f.Visible);
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != host && f.Visible && f.Modal);
                 if (dialog == null)
                 {
                     return;

@@ -81,7 +81,7 @@ namespace DrariRia.UIElements.Buttons
         public virtual AlignmentStyle Alignment
         {
             get { return Style.Alignment; }
-            // Rebuilding the string format is needed because Top and Bottom alignment switch the
+            // Rebuilding the string format is needed because Left and Right alignment switch the
             // text to vertical drawing.
             set {
                 if (Style.Alignment == value)
@@ -480,6 +480,11 @@ namespace DrariRia.UIElements.Buttons
             // Antialiasing set here also applies to the border and text drawn after it in the same
             // paint.
             g.SmoothingMode = SmoothingMode.AntiAlias;
+            // The brush is made again for each paint, so the fill follows the state (hover,
+            // press, pushed, disabled) and not only the size.
+            if (_backgroundBrush != null)
+                _backgroundBrush.Dispose();
+            _backgroundBrush = CreateBackgroundBrush();
             if (_backgroundBrush != null && _backgroundPath != null)
                 g.FillPath(_backgroundBrush, _backgroundPath);
         }
@@ -649,12 +654,12 @@ namespace DrariRia.UIElements.Buttons
             stringFormat.Trimming = StringTrimming.Character;
             stringFormat.FormatFlags |= StringFormatFlags.NoWrap;
             stringFormat.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.Show;
-            // Top and Bottom alignment draw the text vertically, which is why the rectangles for
-            // those cases are laid out in columns.
+            // Left and Right alignment (a button on a side bar) draw the text vertically; Top and
+            // Bottom keep it horizontal, under the image of their column layout.
             switch (Alignment)
             {
-                case AlignmentStyle.Bottom:
-                case AlignmentStyle.Top:
+                case AlignmentStyle.Left:
+                case AlignmentStyle.Right:
                     stringFormat.FormatFlags |= StringFormatFlags.DirectionVertical;
                     break;
             }

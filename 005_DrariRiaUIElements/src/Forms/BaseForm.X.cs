@@ -544,6 +544,9 @@ namespace DrariRia.UIElements.Forms
             // The border outline path is recreated from the new client rectangle. Otherwise
             // DrawBorder would stroke the previous size.
             ClientRectangleChanged();
+            // Repaint at the new size: the title buttons move with the right edge, and under Mono
+            // neither the new Region nor a WM_SIZE message repaints the window.
+            this.Invalidate();
         }
 
         /// <summary>

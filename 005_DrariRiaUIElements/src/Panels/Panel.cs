@@ -225,6 +225,17 @@ namespace DrariRia.UIElements.Panels
             return Style.CreateBackgroundBrush(rect);
         }
 
+        /// <summary>
+        /// A panel sized before it is added to its parent made its fill brush without one; the
+        /// fill takes the parent's colour once there is a parent.
+        /// </summary>
+        protected override void OnParentChanged(System.EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Style != null)
+                fillBackgroundSolidBrush = CreateFillBackgroundSolidBrush();
+        }
+
         /// <summary>Method invoked when the Resize event is raised.</summary>
         /// <param name="e"></param>
         protected override void OnResize(System.EventArgs e)
@@ -275,7 +286,7 @@ namespace DrariRia.UIElements.Panels
         private SolidBrush CreateFillBackgroundSolidBrush()
         {
             // The parent's back colour is captured when the brush is created, so it stays the same
-            // until the next PanelStyleChanged.
+            // until the next PanelStyleChanged or change of parent.
             if (Parent != null)
                 return new SolidBrush(SystemColors.Control) { Color = Parent.BackColor };
             return new SolidBrush(SystemColors.Control);
