@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DrariRia.Common.Config.Applications;
 using DrariRia.Common.Config.Menus;
+using DrariRia.DICOM.PPACS.DBE;
 using DrariRia.Functions.Config;
 using DrariRia.UIElements.Forms;
 using DrariRia.UIElements.License;
@@ -32,6 +33,9 @@ namespace DrariRia.Start
             // The hardware key names the workstation's type and version (Unknown and Standard without one).
             DefaultSetting.WorkStationType = CheckLicense.GetWorkStationType();
             DefaultSetting.WorkStationVersion = CheckLicense.GetWorkStationVersion();
+
+            // The DICOM-to-SQL mapping settings, from Config\ (or the archive host's settings folder).
+            PPACSDBEMgt.Instance.Load();
 
             // The function catalogue gives the main window's menu and each application's toolbar.
             AppConfigMgt.Load();
