@@ -1,10 +1,9 @@
 // Stand-in for Crownwood.Magic.Controls, the outside tab control library that the page frame
 // (005 Frame/FrameTabControl.cs) is built on. Only the TabControl and TabPage members the frame
 // uses are here: pages held in TabPages, the selected page's Control shown filling the control,
-// and a plain header row of titles unless the headers are hidden.
+// and no header row (the frame hides it).
 using System;
 using System.Collections;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace Crownwood.Magic.Controls
@@ -15,7 +14,7 @@ namespace Crownwood.Magic.Controls
     public class TabControl : Control
     {
         /// <summary>
-        /// The look of the control; only the document look the frame asks for is drawn.
+        /// The look of the control; only the document look the frame asks for is here.
         /// </summary>
         public enum VisualAppearance
         {
@@ -23,58 +22,29 @@ namespace Crownwood.Magic.Controls
         }
 
         /// <summary>
-        /// When the header row of titles is shown.
+        /// When the header row of titles is shown; the frame always hides it, and this stand-in
+        /// draws no headers.
         /// </summary>
         public enum HideTabsModes
         {
-            ShowAlways,
             HideAlways
         }
 
-        private const int HeaderPadding = 8;
-
         private readonly TabPageCollection _tabPages;
-        private HideTabsModes _hideTabsMode;
         private TabPage _selectedPage;
 
         public TabControl()
         {
             _tabPages = new TabPageCollection(this);
-            Appearance = VisualAppearance.MultiDocument;
-            _hideTabsMode = HideTabsModes.ShowAlways;
-            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true);
-            UpdateHeaderPadding();
         }
 
         public VisualAppearance Appearance { get; set; }
 
-        /// <summary>
-        /// HideAlways gives the whole control to the selected page.
-        /// </summary>
-        public HideTabsModes HideTabsMode
-        {
-            get { return _hideTabsMode; }
-            set
-            {
-                _hideTabsMode = value;
-                UpdateHeaderPadding();
-                Invalidate();
-            }
-        }
+        public HideTabsModes HideTabsMode { get; set; }
 
         public TabPageCollection TabPages
         {
             get { return _tabPages; }
-        }
-
-        private bool HeadersShown
-        {
-            get { return _hideTabsMode != HideTabsModes.HideAlways; }
-        }
-
-        private int HeaderHeight
-        {
-            get { return Font.Height + HeaderPadding; }
         }
 
         /// <summary>
@@ -91,7 +61,6 @@ namespace Crownwood.Magic.Controls
             {
                 page.BringToFront();
             }
-            Invalidate();
         }
 
         internal bool IsSelected(TabPage page)
@@ -110,7 +79,6 @@ namespace Crownwood.Magic.Controls
             {
                 SelectPage(page);
             }
-            Invalidate();
         }
 
         /// <summary>
@@ -130,80 +98,6 @@ namespace Crownwood.Magic.Controls
                 else
                 {
                     SelectPage(_tabPages[Math.Min(index, _tabPages.Count - 1)]);
-                }
-            }
-            Invalidate();
-        }
-
-        private void UpdateHeaderPadding()
-        {
-            Padding = new Padding(0, HeadersShown ? HeaderHeight : 0, 0, 0);
-        }
-
-        protected override void OnFontChanged(EventArgs e)
-        {
-            base.OnFontChanged(e);
-            UpdateHeaderPadding();
-        }
-
-        /// <summary>
-        /// The header rectangle of each page, left to right, each as wide as its title.
-        /// </summary>
-        private Rectangle[] GetHeaderRectangles(Graphics g)
-        {
-            var rects = new Rectangle[_tabPages.Count];
-            int x = 0;
-            for (int i = 0; i < _tabPages.Count; i++)
-            {
-                string title = _tabPages[i].Title ?? "";
-                int width = (int)Math.Ceiling(g.MeasureString(title, Font).Width) + HeaderPadding * 2;
-                rects[i] = new Rectangle(x, 0, width, HeaderHeight);
-                x += width;
-            }
-            return rects;
-        }
-
-        protected override void OnPaint(PaintEventArgs e)
-        {
-            base.OnPaint(e);
-            if (!HeadersShown)
-            {
-                return;
-            }
-            Rectangle[] rects = GetHeaderRectangles(e.Graphics);
-            using (var format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
-            using (var textBrush = new SolidBrush(ForeColor))
-            {
-                for (int i = 0; i < rects.Length; i++)
-                {
-                    TabPage page = _tabPages[i];
-                    if (page == _selectedPage)
-                    {
-                        e.Graphics.FillRectangle(SystemBrushes.Window, rects[i]);
-                    }
-                    e.Graphics.DrawRectangle(SystemPens.ControlDark, rects[i].X, rects[i].Y, rects[i].Width - 1, rects[i].Height - 1);
-                    e.Graphics.DrawString(page.Title ?? "", Font, textBrush, rects[i], format);
-                }
-            }
-        }
-
-        protected override void OnMouseDown(MouseEventArgs e)
-        {
-            base.OnMouseDown(e);
-            if (!HeadersShown)
-            {
-                return;
-            }
-            using (Graphics g = CreateGraphics())
-            {
-                Rectangle[] rects = GetHeaderRectangles(g);
-                for (int i = 0; i < rects.Length; i++)
-                {
-                    if (rects[i].Contains(e.Location))
-                    {
-                        SelectPage(_tabPages[i]);
-                        return;
-                    }
                 }
             }
         }
@@ -234,15 +128,6 @@ namespace Crownwood.Magic.Controls
             public void Remove(TabPage page)
             {
                 List.Remove(page);
-            }
-
-            protected override void OnValidate(object value)
-            {
-                base.OnValidate(value);
-                if (!(value is TabPage))
-                {
-                    throw new ArgumentException("Only a TabPage can be held.", "value");
-                }
             }
 
             protected override void OnInsertComplete(int index, object value)
@@ -314,14 +199,7 @@ namespace Crownwood.Magic.Controls
         public string Title
         {
             get { return Text; }
-            set
-            {
-                Text = value;
-                if (Owner != null)
-                {
-                    Owner.Invalidate();
-                }
-            }
+            set { Text = value; }
         }
 
         /// <summary>
