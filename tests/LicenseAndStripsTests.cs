@@ -17,31 +17,10 @@ namespace DrariRia.Tests
 {
     public class LicenseAndStripsTests
     {
-        private static FunctionsConfig _catalogue;
-
         public LicenseAndStripsTests()
         {
             // Under the test host the start folder is the SDK's; the skin ships beside the tests.
             SkinManager.SkinBase = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Skin");
-        }
-
-        /// <summary>The shipped catalogue, read once through the settings library.</summary>
-        private static FunctionsConfig Catalogue
-        {
-            get
-            {
-                if (_catalogue == null)
-                {
-                    var manager = new ConfigManager
-                    {
-                        FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "CydeTo4.Functions.Config.xml"),
-                        Config = new FunctionsConfig()
-                    };
-                    Assert.True(manager.Load());
-                    _catalogue = (FunctionsConfig)manager.Config;
-                }
-                return _catalogue;
-            }
         }
 
         private static MenuItem Item(MenuType type, string name, string option = "", params MenuItem[] children)
@@ -82,7 +61,7 @@ namespace DrariRia.Tests
         {
             // A toolbar: each kind as its ToolStrip item, children kept, pictures from the skin.
             var toolsStrip = new ToolsStrip();
-            ToolBarConfigHelper.CreateMenuStrip(toolsStrip, Catalogue.ImageViewCollection);
+            ToolBarConfigHelper.CreateMenuStrip(toolsStrip, TestSetup.Catalogue().ImageViewCollection);
             Assert.Equal("Layout,,WindowLevel,Zoom,Pan,,CineSpeed", Names(toolsStrip.Items));
             var layout = Assert.IsType<ToolStripDropDownButton>(toolsStrip.Items[0]);
             Assert.Equal("Layout1x1,Layout2x2", Names(layout.DropDownItems));
@@ -95,15 +74,15 @@ namespace DrariRia.Tests
 
             // The main window's menu, a context menu and a plain tool strip.
             var menuStrip = new UIMenuStrip();
-            ToolBarConfigHelper.CreateMenuStrip(menuStrip, Catalogue.CydeTo3ApplicationCollection);
+            ToolBarConfigHelper.CreateMenuStrip(menuStrip, TestSetup.Catalogue().CydeTo3ApplicationCollection);
             Assert.Equal("File,View,Tools,Help", Names(menuStrip.Items));
             Assert.Equal("OpenStudy,,Exit", Names(((ToolStripMenuItem)menuStrip.Items[0]).DropDownItems));
             var contextMenu = new ContextMenuStrip();
-            ToolBarConfigHelper.CreateMenuStrip(contextMenu, Catalogue.QueryCollection);
+            ToolBarConfigHelper.CreateMenuStrip(contextMenu, TestSetup.Catalogue().QueryCollection);
             Assert.IsType<ToolStripComboBoxEx>(contextMenu.Items["DateRange"]);
             Assert.IsType<ToolStripLabel>(contextMenu.Items["ResultCount"]);
             var toolStrip = new ToolStrip();
-            ToolBarConfigHelper.CreateMenuStrip(toolStrip, Catalogue.StitchCollection);
+            ToolBarConfigHelper.CreateMenuStrip(toolStrip, TestSetup.Catalogue().StitchCollection);
             Assert.Equal("StitchAuto,StitchManual,,Export", Names(toolStrip.Items));
 
             // Finding an item, ticking it and refilling a split button.
@@ -112,7 +91,7 @@ namespace DrariRia.Tests
             ((IMenuItem)bone.Tag).Checked = true;
             ToolBarConfigHelper.SetToolStripItemCheckStatus(bone, true);
             Assert.Equal(CheckState.Checked, bone.CheckState);
-            ToolBarConfigHelper.SetToolStripSplitButton(window, Catalogue.ImageViewCollection.GetMenuItem("Zoom"));
+            ToolBarConfigHelper.SetToolStripSplitButton(window, TestSetup.Catalogue().ImageViewCollection.GetMenuItem("Zoom"));
             Assert.Equal("Zoom", window.Name);
             Assert.Equal("Zoom", window.Text);
             Assert.NotNull(window.Image);
@@ -165,7 +144,7 @@ namespace DrariRia.Tests
         public void GetToolStripItemFindsANestedItemAndNothingForAnEmptyName()
         {
             var menuStrip = new UIMenuStrip();
-            ToolBarConfigHelper.CreateMenuStrip(menuStrip, Catalogue.CydeTo3ApplicationCollection);
+            ToolBarConfigHelper.CreateMenuStrip(menuStrip, TestSetup.Catalogue().CydeTo3ApplicationCollection);
             ToolStripItem about = ToolBarConfigHelper.GetToolStripItem(menuStrip, "About");
             Assert.Equal("About...", about.Text);
             Assert.Null(ToolBarConfigHelper.GetToolStripItem(menuStrip, ""));

@@ -26,23 +26,6 @@ namespace DrariRia.Tests
             SkinManager.SkinBase = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Skin");
         }
 
-        /// <summary>A fresh copy of the shipped catalogue, since the editors change it in place.</summary>
-        private static FunctionsConfig Catalogue()
-        {
-            var manager = new ConfigManager
-            {
-                FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "CydeTo4.Functions.Config.xml"),
-                Config = new FunctionsConfig()
-            };
-            Assert.True(manager.Load());
-            return (FunctionsConfig)manager.Config;
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
         private static Form Show(Control editor)
         {
             var host = new Form { Size = new Size(1000, 650) };
@@ -87,14 +70,9 @@ namespace DrariRia.Tests
             timer.Start();
         }
 
-        private static Control[] AllControls(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c))).ToArray();
-        }
-
         private static void PressOk(Form dialog)
         {
-            AllControls(dialog).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            TestSetup.AllControls(dialog).OfType<Button>().First(b => b.Text == "OK").PerformClick();
         }
 
         /// <summary>Picks the function of that name in MenuSelectedForm and presses its OK.</summary>
@@ -102,44 +80,44 @@ namespace DrariRia.Tests
         {
             return dialog =>
             {
-                ListView list = AllControls(dialog).OfType<ListView>().Single();
+                ListView list = TestSetup.AllControls(dialog).OfType<ListView>().Single();
                 list.Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == name).Selected = true;
-                AllControls(dialog).OfType<Button>().First(b => b.Name == "buttonOK").PerformClick();
+                TestSetup.AllControls(dialog).OfType<Button>().First(b => b.Name == "buttonOK").PerformClick();
             };
         }
 
         [Fact]
         public void MenuEdit2MovesItemsBetweenTheTreesAndThePreviewFollows()
         {
-            MenusCollection layout = Catalogue().ImageViewCollection;
+            MenusCollection layout = TestSetup.Catalogue().ImageViewCollection;
             var editor = new MenuEdit2(layout, MenuEditType.ToolsBar, "CT;MR;DX", "CT;MR;DX");
             using (Form host = Show(editor))
             {
-                var used = Field<TreeView>(editor, "treeViewUsedFunctions");
-                var available = Field<TreeView>(editor, "treeViewAllFunctions");
-                var strip = Field<ToolStrip>(editor, "_toolStrip");
+                var used = TestSetup.Field<TreeView>(editor, "treeViewUsedFunctions");
+                var available = TestSetup.Field<TreeView>(editor, "treeViewAllFunctions");
+                var strip = TestSetup.Field<ToolStrip>(editor, "_toolStrip");
                 Assert.Equal("Layout,WindowLevel,Zoom,Pan,CineSpeed", Names(used));
                 Assert.Equal("", Names(available));
 
                 // All tab: << hides the item everywhere.
                 ClickNode(used, "Zoom");
-                Field<Button>(editor, "buttonDeleted").PerformClick();
+                TestSetup.Field<Button>(editor, "buttonDeleted").PerformClick();
                 Assert.False(layout.GetMenuItem("Zoom").Visibled);
                 Assert.Equal("Layout,WindowLevel,Pan,CineSpeed", Names(used));
                 Assert.Equal("Zoom", Names(available));
                 Assert.False(strip.Items["Zoom"].Available);
 
                 // CT tab: << takes CT out of the filter, >> puts it in and shows the item again.
-                Field<TabControl>(editor, "tabControlFilters").SelectedIndex = 1;
+                TestSetup.Field<TabControl>(editor, "tabControlFilters").SelectedIndex = 1;
                 ClickNode(used, "Pan");
-                Field<Button>(editor, "buttonDeleted").PerformClick();
+                TestSetup.Field<Button>(editor, "buttonDeleted").PerformClick();
                 Assert.Equal("MR;DX", layout.GetMenuItem("Pan").Filter);
                 Assert.True(layout.GetMenuItem("Pan").Visibled);
                 Assert.Equal("Layout,WindowLevel,CineSpeed", Names(used));
                 Assert.False(strip.Items["Pan"].Available);
 
                 ClickNode(available, "Zoom");
-                Field<Button>(editor, "buttonSelected").PerformClick();
+                TestSetup.Field<Button>(editor, "buttonSelected").PerformClick();
                 Assert.Equal("CT", layout.GetMenuItem("Zoom").Filter);
                 Assert.True(layout.GetMenuItem("Zoom").Visibled);
                 Assert.Equal("Layout,WindowLevel,Zoom,CineSpeed", Names(used));
@@ -151,7 +129,7 @@ namespace DrariRia.Tests
         [Fact]
         public void RemovingATabModalityThatTheFilterLacksKeepsTheFilter()
         {
-            var editor = new MenuEdit2(Catalogue().ImageViewCollection, MenuEditType.ToolsBar, "CT;MR;DX");
+            var editor = new MenuEdit2(TestSetup.Catalogue().ImageViewCollection, MenuEditType.ToolsBar, "CT;MR;DX");
             var item = new MenuItem { Name = "Probe", Filter = "CT;DX", Visibled = true };
             typeof(MenuEdit2).GetMethod("RemoveFilter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { item, "MR" });
             Assert.Equal("CT;DX", item.Filter);
@@ -160,23 +138,23 @@ namespace DrariRia.Tests
         [Fact]
         public void UCMenuEditFillsTheFieldsAndWritesEditsAddsAndDeletesIntoTheLayout()
         {
-            FunctionsConfig catalogue = Catalogue();
+            FunctionsConfig catalogue = TestSetup.Catalogue();
             MenusCollection layout = catalogue.ImageViewCollection;
-            MenusCollection functions = Catalogue().ImageViewCollection;
+            MenusCollection functions = TestSetup.Catalogue().ImageViewCollection;
             functions.Add(new MenuItem { Name = "Rotate", OptionName = "Rotate", DisplayText = "Rotate", ImageFileName = "zoom.png", Visibled = true });
             var editor = new UCMenuEdit(layout, functions, MenuEditType.ToolsBar, "CT;MR;DX", true);
             using (Form host = Show(editor))
             {
-                var strip = Field<ToolStrip>(editor, "_toolStrip");
-                var name = Field<TextBox>(editor, "textBox_Menu_Name");
-                var type = Field<ComboBox>(editor, "comboBox_Menu_Type");
-                var ok = Field<Button>(editor, "button_Menu_Ok");
+                var strip = TestSetup.Field<ToolStrip>(editor, "_toolStrip");
+                var name = TestSetup.Field<TextBox>(editor, "textBox_Menu_Name");
+                var type = TestSetup.Field<ComboBox>(editor, "comboBox_Menu_Type");
+                var ok = TestSetup.Field<Button>(editor, "button_Menu_Ok");
 
                 // Clicking an item fills the fields; OK writes the edit into the layout.
                 strip.Items["Zoom"].PerformClick();
                 Assert.Equal("Zoom", name.Text);
-                Assert.Equal("zoom.png", Field<TextBox>(editor, "textBox_Menu_ImageFileName").Text);
-                Field<TextBox>(editor, "textBox_Menu_DisplayText").Text = "Zoom In";
+                Assert.Equal("zoom.png", TestSetup.Field<TextBox>(editor, "textBox_Menu_ImageFileName").Text);
+                TestSetup.Field<TextBox>(editor, "textBox_Menu_DisplayText").Text = "Zoom In";
                 ok.PerformClick();
                 Assert.Equal("Zoom In", layout.GetMenuItem("Zoom").DisplayText);
                 Assert.Equal("Zoom In", strip.Items["Zoom"].Text);
@@ -184,14 +162,14 @@ namespace DrariRia.Tests
                 // Delete, after its question.
                 strip.Items["Pan"].PerformClick();
                 AnswerNextDialog(host, PressOk);
-                Field<Button>(editor, "button_Menu_Delete").PerformClick();
+                TestSetup.Field<Button>(editor, "button_Menu_Delete").PerformClick();
                 Assert.Null(layout.GetMenuItem("Pan"));
                 Assert.False(strip.Items.ContainsKey("Pan"));
 
                 // Add picks an unused function and puts it beside the selection.
                 strip.Items["Zoom"].PerformClick();
                 AnswerNextDialog(host, Pick("Pan"));
-                Field<Button>(editor, "button_Menu_AddItem").PerformClick();
+                TestSetup.Field<Button>(editor, "button_Menu_AddItem").PerformClick();
                 Assert.Equal("Pan", name.Text);
                 type.SelectedItem = MenuType.ButtonItem;
                 ok.PerformClick();
@@ -201,7 +179,7 @@ namespace DrariRia.Tests
                 // Add Sub Item puts the pick inside the selection.
                 strip.Items["Layout"].PerformClick();
                 AnswerNextDialog(host, Pick("Rotate"));
-                Field<Button>(editor, "button_Menu_AddSubItem").PerformClick();
+                TestSetup.Field<Button>(editor, "button_Menu_AddSubItem").PerformClick();
                 type.SelectedItem = MenuType.MenuItem;
                 ok.PerformClick();
                 Assert.Equal("Rotate", ((IMenuItem)layout.GetMenuItem("Layout").Items[2]).Name);
@@ -212,25 +190,25 @@ namespace DrariRia.Tests
         [Fact]
         public void UCMenuEditRefusesANameTheLayoutAlreadyHolds()
         {
-            MenusCollection layout = Catalogue().ImageViewCollection;
-            MenusCollection functions = Catalogue().ImageViewCollection;
+            MenusCollection layout = TestSetup.Catalogue().ImageViewCollection;
+            MenusCollection functions = TestSetup.Catalogue().ImageViewCollection;
             functions.Add(new MenuItem { Name = "Rotate", OptionName = "Rotate", DisplayText = "Rotate", ImageFileName = "zoom.png", Visibled = true });
             var editor = new UCMenuEdit(layout, functions, MenuEditType.ToolsBar, "CT;MR;DX", true);
             using (Form host = Show(editor))
             {
                 int count = layout.Count;
-                Field<ToolStrip>(editor, "_toolStrip").Items["Zoom"].PerformClick();
+                TestSetup.Field<ToolStrip>(editor, "_toolStrip").Items["Zoom"].PerformClick();
                 AnswerNextDialog(host, Pick("Rotate"));
-                Field<Button>(editor, "button_Menu_AddItem").PerformClick();
-                Field<TextBox>(editor, "textBox_Menu_Name").Text = "Pan";
-                Field<ComboBox>(editor, "comboBox_Menu_Type").SelectedItem = MenuType.ButtonItem;
+                TestSetup.Field<Button>(editor, "button_Menu_AddItem").PerformClick();
+                TestSetup.Field<TextBox>(editor, "textBox_Menu_Name").Text = "Pan";
+                TestSetup.Field<ComboBox>(editor, "comboBox_Menu_Type").SelectedItem = MenuType.ButtonItem;
 
                 bool refused = false;
                 AnswerNextDialog(host, dialog => { refused = true; PressOk(dialog); });
-                Field<Button>(editor, "button_Menu_Ok").PerformClick();
+                TestSetup.Field<Button>(editor, "button_Menu_Ok").PerformClick();
                 Assert.True(refused);
                 Assert.Equal(count, layout.Count);
-                Assert.Equal("Pan", Field<TextBox>(editor, "textBox_Menu_Name").Text);
+                Assert.Equal("Pan", TestSetup.Field<TextBox>(editor, "textBox_Menu_Name").Text);
             }
         }
     }

@@ -27,28 +27,6 @@ namespace DrariRia.Tests
             SkinManager.SkinBase = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Skin");
         }
 
-        /// <summary>A fresh copy of the shipped catalogue, since the editor changes it in place.</summary>
-        private static FunctionsConfig Catalogue()
-        {
-            var manager = new ConfigManager
-            {
-                FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "CydeTo4.Functions.Config.xml"),
-                Config = new FunctionsConfig()
-            };
-            Assert.True(manager.Load());
-            return (FunctionsConfig)manager.Config;
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        private static Control[] AllControls(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c))).ToArray();
-        }
-
         private static string Names(MenusCollection items)
         {
             return string.Join(",", items.Cast<IMenuItem>().Select(i => i.Name == "" ? "-" : i.Name));
@@ -79,7 +57,7 @@ namespace DrariRia.Tests
             AnswerNext(f => f.GetType().Name.Contains("MessageBox"), f =>
             {
                 seen?.Invoke(f);
-                AllControls(f).OfType<Button>().First(b => b.Text == button).PerformClick();
+                TestSetup.AllControls(f).OfType<Button>().First(b => b.Text == button).PerformClick();
             });
         }
 
@@ -105,7 +83,7 @@ namespace DrariRia.Tests
         {
             var press = new MouseEventArgs(MouseButtons.Right, 1, 4, 4, 0);
             typeof(ToolStripItem).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, new object[] { press });
-            var menu = Field<MenuEditContextMenu>(editor, "editContextMenu");
+            var menu = TestSetup.Field<MenuEditContextMenu>(editor, "editContextMenu");
             Assert.True(menu.Visible);
             ToolStripItem entry = menu.Items[option];
             Assert.True(entry.Enabled, option);
@@ -119,20 +97,20 @@ namespace DrariRia.Tests
             host.Controls.Add(editor);
             host.Show();
             Application.DoEvents();
-            strip = Field<ToolStrip>(editor, "_toolStrip");
+            strip = TestSetup.Field<ToolStrip>(editor, "_toolStrip");
             return editor;
         }
 
         [Fact]
         public void EditMenuOptionsChangeTheLayoutAndTheStrip()
         {
-            MenusCollection layout = Catalogue().ImageViewCollection;
+            MenusCollection layout = TestSetup.Catalogue().ImageViewCollection;
             MenuEdit editor = Editor(layout, out Form host, out ToolStrip strip);
             using (host)
             {
                 // The edit menu is the catalogue's toolbar edit collection; entries follow the
                 // selected item's type.
-                var menu = Field<MenuEditContextMenu>(editor, "editContextMenu");
+                var menu = TestSetup.Field<MenuEditContextMenu>(editor, "editContextMenu");
                 Assert.Equal("MoveUp,MoveDown,-,InsertButton,InsertDropDownButton,InsertSplitButton,InsertSeparator,InsertMenuItem,InsertSubMenuItem,-,EditItem,DeleteItem", Names(menu.Items));
                 Choose(editor, strip.Items["Zoom"], "MoveDown");
                 Assert.False(menu.Items["InsertMenuItem"].Enabled);
@@ -153,8 +131,8 @@ namespace DrariRia.Tests
                 // Edit: the form's OK writes the fields into the item.
                 AnswerNext<MenuEditForm>(form =>
                 {
-                    Field<TextBox>(form, "textBox_Menu_DisplayText").Text = "Move";
-                    Field<Button>(form, "button_Menu_Ok").PerformClick();
+                    TestSetup.Field<TextBox>(form, "textBox_Menu_DisplayText").Text = "Move";
+                    TestSetup.Field<Button>(form, "button_Menu_Ok").PerformClick();
                 });
                 Choose(editor, strip.Items["Pan"], "EditItem");
                 Assert.Equal("Move", layout.GetMenuItem("Pan").DisplayText);
@@ -165,13 +143,13 @@ namespace DrariRia.Tests
                 {
                     AnswerNext<MenuSelectedForm>(pick =>
                     {
-                        ListView list = Field<ListView>(pick, "listViewFunctionList");
+                        ListView list = TestSetup.Field<ListView>(pick, "listViewFunctionList");
                         Assert.Equal("Zoom", Listed(list));
                         list.Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == "Zoom").Selected = true;
-                        Field<Button>(pick, "buttonOK").PerformClick();
+                        TestSetup.Field<Button>(pick, "buttonOK").PerformClick();
                     });
-                    Field<Button>(form, "button_Menu_SelectedFunction").PerformClick();
-                    Field<Button>(form, "button_Menu_Ok").PerformClick();
+                    TestSetup.Field<Button>(form, "button_Menu_SelectedFunction").PerformClick();
+                    TestSetup.Field<Button>(form, "button_Menu_Ok").PerformClick();
                 });
                 Choose(editor, strip.Items["Pan"], "InsertButton");
                 Assert.Equal("Layout,-,WindowLevel,Pan,Zoom,-,-,CineSpeed", Names(strip.Items));
@@ -182,8 +160,8 @@ namespace DrariRia.Tests
                 {
                     AnswerNext<MenuEditForm>(form =>
                     {
-                        Field<TextBox>(form, "textBox_Menu_ImageFileName").Text = "pan.png";
-                        Field<Button>(form, "button_Menu_Ok").PerformClick();
+                        TestSetup.Field<TextBox>(form, "textBox_Menu_ImageFileName").Text = "pan.png";
+                        TestSetup.Field<Button>(form, "button_Menu_Ok").PerformClick();
                     });
                     Choose(editor, strip.Items["Zoom"], option);
                 }
@@ -206,7 +184,7 @@ namespace DrariRia.Tests
         [Fact]
         public void MoveUpOnTheFirstItemChangesNothing()
         {
-            MenusCollection layout = Catalogue().ImageViewCollection;
+            MenusCollection layout = TestSetup.Catalogue().ImageViewCollection;
             MenuEdit editor = Editor(layout, out Form host, out ToolStrip strip);
             using (host)
             {
@@ -220,18 +198,18 @@ namespace DrariRia.Tests
         [Fact]
         public void AFunctionTheLayoutAlreadyHoldsCannotBePickedAgain()
         {
-            FunctionsConfig catalogue = Catalogue();
-            using (var pick = new MenuSelectedForm(catalogue.ImageViewCollection, Catalogue().ImageViewCollection, MenuEditType.ToolsBar))
+            FunctionsConfig catalogue = TestSetup.Catalogue();
+            using (var pick = new MenuSelectedForm(catalogue.ImageViewCollection, TestSetup.Catalogue().ImageViewCollection, MenuEditType.ToolsBar))
             {
-                ListView list = Field<ListView>(pick, "listViewFunctionList");
+                ListView list = TestSetup.Field<ListView>(pick, "listViewFunctionList");
                 Assert.Equal("", Listed(list));
 
                 // With used functions listed, a used one is marked and OK stays off.
-                Field<CheckBox>(pick, "checkBoxNoUsed").Checked = false;
+                TestSetup.Field<CheckBox>(pick, "checkBoxNoUsed").Checked = false;
                 ListViewItem zoom = list.Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == "Zoom");
                 Assert.Equal("√", zoom.Text);
                 zoom.Selected = true;
-                Assert.False(Field<Button>(pick, "buttonOK").Enabled);
+                Assert.False(TestSetup.Field<Button>(pick, "buttonOK").Enabled);
                 Assert.Null(pick.selectedMenuItem);
             }
         }
@@ -239,15 +217,15 @@ namespace DrariRia.Tests
         [Fact]
         public void OkRefusesAnEmptyDisplayText()
         {
-            IMenuItem view = Catalogue().CydeTo3ApplicationCollection.GetMenuItem("View");
-            using (var form = new MenuEditForm(Catalogue().CydeTo3ApplicationCollection, CydeToApplications.MainFramework, view, MenuEditType.Menu, "", false))
+            IMenuItem view = TestSetup.Catalogue().CydeTo3ApplicationCollection.GetMenuItem("View");
+            using (var form = new MenuEditForm(TestSetup.Catalogue().CydeTo3ApplicationCollection, CydeToApplications.MainFramework, view, MenuEditType.Menu, "", false))
             {
                 form.Show();
-                Field<TextBox>(form, "textBox_Menu_DisplayText").Text = "";
-                Field<TextBox>(form, "textBox_Menu_Description").Text = "Changed";
+                TestSetup.Field<TextBox>(form, "textBox_Menu_DisplayText").Text = "";
+                TestSetup.Field<TextBox>(form, "textBox_Menu_Description").Text = "Changed";
                 bool asked = false;
                 AnswerMessage("OK", box => asked = true);
-                Field<Button>(form, "button_Menu_Ok").PerformClick();
+                TestSetup.Field<Button>(form, "button_Menu_Ok").PerformClick();
                 Assert.True(asked);
                 Assert.True(form.Visible);
                 Assert.NotEqual(DialogResult.OK, form.DialogResult);

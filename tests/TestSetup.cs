@@ -1,8 +1,12 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using DrariRia.UserProFiles.Manager;
+using XMLConfigLibrary;
 using Xunit;
+using FunctionsConfig = DrariRia.Functions.Config.AppConfig;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -38,6 +42,37 @@ namespace DrariRia.Tests
                 }
                 return _configFolder;
             }
+        }
+
+        /// <summary>A fresh copy of the shipped catalogue, read through the settings library.</summary>
+        public static FunctionsConfig Catalogue()
+        {
+            var manager = new ConfigManager
+            {
+                FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "CydeTo4.Functions.Config.xml"),
+                Config = new FunctionsConfig()
+            };
+            Assert.True(manager.Load());
+            return (FunctionsConfig)manager.Config;
+        }
+
+        /// <summary>A private field declared on the type or a base type.</summary>
+        public static T Field<T>(object target, string name)
+        {
+            for (Type type = target.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                if (field != null)
+                {
+                    return (T)field.GetValue(target);
+                }
+            }
+            throw new MissingFieldException(name);
+        }
+
+        public static Control[] AllControls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c))).ToArray();
         }
     }
 }
