@@ -42,16 +42,12 @@ namespace DrariRia.Start
             // ExtendForm hosts its children as MDI children, so it must be an MDI container.
             var mainForm = new ExtendForm { Text = "DrariRia", IsMdiContainer = true, Size = new Size(1100, 700) };
             var menu = DrariRia.UIElements.Menus.MenuStrip.CreateMenuStrip();
-            ToolBarConfigHelper.CreateMenuStrip(menu, AppConfigMgt.Config.GetMenuCollection(CydeToApplications.MainFramework));
             mainForm.MainMenuStrip = menu;
             mainForm.Controls.Add(menu);
-            // Tools > Edit Toolbars... edits the toolbar of the child in front.
             var toolbars = new Dictionary<string, ToolsStrip>();
-            ToolStripItem editToolbar = ToolBarConfigHelper.GetToolStripItem(menu, "EditToolbar");
-            if (editToolbar != null)
-            {
-                editToolbar.Click += (s, e) => EditToolbar(mainForm, toolbars);
-            }
+            // The main menu's edit menu opens only when menu editing is enabled, which it is not by default.
+            DefaultSetting.EnabledEditMenu = true;
+            BuildMainMenu(mainForm, menu, toolbars);
 
             // One child window per application of the catalogue, named by its framework instance.
             foreach (CydeToApplications.ApplicationItem application in new[]
@@ -86,8 +82,36 @@ namespace DrariRia.Start
         }
 
         /// <summary>
-        /// Opens MenuEdit on the toolbar of the child in front; when it closes, the edited layout
-        /// is saved into the catalogue and that toolbar is rebuilt from it.
+        /// Builds the main menu from the catalogue and joins its items: File > Exit, Tools > Edit Menu...
+        /// and Tools > Edit Toolbars..., which edits the toolbar of the child in front.
+        /// </summary>
+        private static void BuildMainMenu(Form mainForm, DrariRia.UIElements.Menus.MenuStrip menu, Dictionary<string, ToolsStrip> toolbars)
+        {
+            menu.Items.Clear();
+            ToolBarConfigHelper.CreateMenuStrip(menu, AppConfigMgt.Config.GetMenuCollection(CydeToApplications.MainFramework));
+            ToolStripItem exit = ToolBarConfigHelper.GetToolStripItem(menu, "Exit");
+            if (exit != null)
+            {
+                exit.Click += (s, e) => mainForm.Close();
+            }
+            ToolStripItem editMenu = ToolBarConfigHelper.GetToolStripItem(menu, "EditMenu");
+            if (editMenu != null)
+            {
+                editMenu.Click += (s, e) =>
+                {
+                    Edit(mainForm, CydeToApplications.MainFramework, MenuEditType.Menu);
+                    BuildMainMenu(mainForm, menu, toolbars);
+                };
+            }
+            ToolStripItem editToolbar = ToolBarConfigHelper.GetToolStripItem(menu, "EditToolbar");
+            if (editToolbar != null)
+            {
+                editToolbar.Click += (s, e) => EditToolbar(mainForm, toolbars);
+            }
+        }
+
+        /// <summary>
+        /// Opens MenuEdit on the toolbar of the child in front, then rebuilds that toolbar.
         /// </summary>
         private static void EditToolbar(Form mainForm, Dictionary<string, ToolsStrip> toolbars)
         {
@@ -101,11 +125,22 @@ namespace DrariRia.Start
             {
                 return;
             }
+            Edit(mainForm, application, MenuEditType.ToolsBar);
+            toolbar.Items.Clear();
+            ToolBarConfigHelper.CreateMenuStrip(toolbar, AppConfigMgt.Config.GetMenuCollection(application));
+        }
+
+        /// <summary>
+        /// Opens MenuEdit on the application's layout; when it closes, the edited layout is saved
+        /// into the catalogue.
+        /// </summary>
+        private static void Edit(Form mainForm, CydeToApplications.ApplicationItem application, MenuEditType type)
+        {
             MenusCollection layout = AppConfigMgt.Config.GetMenuCollection(application);
-            using (var editor = new Form { Text = "Edit Toolbar: " + child.Name, Size = new Size(800, 200), StartPosition = FormStartPosition.CenterParent })
+            using (var editor = new Form { Text = "Edit: " + application.FrameworkInstanceName, Size = new Size(800, 200), StartPosition = FormStartPosition.CenterParent })
             {
                 var close = new Button { Text = "Close", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
-                editor.Controls.Add(new MenuEdit(layout, layout, application, MenuEditType.ToolsBar, "", false));
+                editor.Controls.Add(new MenuEdit(layout, layout, application, type, "", false));
                 editor.Controls.Add(close);
                 editor.CancelButton = close;
                 editor.ShowDialog(mainForm);
@@ -113,13 +148,27 @@ namespace DrariRia.Start
             // The edit menu reloads the catalogue when it is built, so the edited layout goes back
             // into the catalogue now loaded before that is saved.
             AppConfig config = AppConfigMgt.Config;
-            if (application == CydeToApplications.Query) config.QueryCollection = layout;
-            else if (application == CydeToApplications.ImageShow) config.ImageViewCollection = layout;
-            else if (application == CydeToApplications.MPR) config.MPRCollection = layout;
-            else config.StitchCollection = layout;
+            if (application == CydeToApplications.MainFramework)
+            {
+                config.CydeTo3ApplicationCollection = layout;
+            }
+            else if (application == CydeToApplications.Query)
+            {
+                config.QueryCollection = layout;
+            }
+            else if (application == CydeToApplications.ImageShow)
+            {
+                config.ImageViewCollection = layout;
+            }
+            else if (application == CydeToApplications.MPR)
+            {
+                config.MPRCollection = layout;
+            }
+            else
+            {
+                config.StitchCollection = layout;
+            }
             AppConfigMgt.Save();
-            toolbar.Items.Clear();
-            ToolBarConfigHelper.CreateMenuStrip(toolbar, layout);
         }
     }
 }

@@ -61,14 +61,14 @@ namespace DrariRia.Tests
 
             Assert.True(FunctionsConfigMgt.Load());
             FunctionsConfig config = FunctionsConfigMgt.Config;
-            Assert.Equal(new[] { 9, 12, 4, 6, 7, 4, 4 }, new[] { config.MenuEditCollection.Count, config.ToolbarEditCollection.Count,
+            Assert.Equal(new[] { 9, 12, 2, 6, 7, 4, 4 }, new[] { config.MenuEditCollection.Count, config.ToolbarEditCollection.Count,
                 config.CydeTo3ApplicationCollection.Count, config.QueryCollection.Count, config.ImageViewCollection.Count,
                 config.MPRCollection.Count, config.StitchCollection.Count });
 
-            IMenuItem query = config.CydeTo3ApplicationCollection.GetMenuItem("ShowQuery");
-            Assert.Equal("View", config.CydeTo3ApplicationCollection.GetParent(query).Name);
-            Assert.Equal(new object[] { "ShowQuery", "Query", "Show the query page", "Show the query page", true, true, true, false, ToolStripItemDisplayStyle.Text, MenuType.MenuItem },
-                new object[] { query.OptionName, query.DisplayText, query.TipText, query.Description, query.Checked, query.RadioChecked, query.Visibled, query.Overflow, query.DisplayStyle, query.Type });
+            IMenuItem exit = config.CydeTo3ApplicationCollection.GetMenuItem("Exit");
+            Assert.Equal("File", config.CydeTo3ApplicationCollection.GetParent(exit).Name);
+            Assert.Equal(new object[] { "Exit", "Exit", "Close the program", "Close the program", false, false, true, false, ToolStripItemDisplayStyle.Text, MenuType.MenuItem },
+                new object[] { exit.OptionName, exit.DisplayText, exit.TipText, exit.Description, exit.Checked, exit.RadioChecked, exit.Visibled, exit.Overflow, exit.DisplayStyle, exit.Type });
             IMenuItem search = config.QueryCollection.GetMenuItem("Search");
             Assert.Equal(new object[] { "search.png", true, ToolStripItemDisplayStyle.ImageAndText, MenuType.Button },
                 new object[] { search.ImageFileName, search.Overflow, search.DisplayStyle, search.Type });

@@ -75,8 +75,8 @@ namespace DrariRia.Tests
             // The main window's menu, a context menu and a plain tool strip.
             var menuStrip = new UIMenuStrip();
             ToolBarConfigHelper.CreateMenuStrip(menuStrip, TestSetup.Catalogue().CydeTo3ApplicationCollection);
-            Assert.Equal("File,View,Tools,Help", Names(menuStrip.Items));
-            Assert.Equal("OpenStudy,,Exit", Names(((ToolStripMenuItem)menuStrip.Items[0]).DropDownItems));
+            Assert.Equal("File,Tools", Names(menuStrip.Items));
+            Assert.Equal("Exit", Names(((ToolStripMenuItem)menuStrip.Items[0]).DropDownItems));
             var contextMenu = new ContextMenuStrip();
             ToolBarConfigHelper.CreateMenuStrip(contextMenu, TestSetup.Catalogue().QueryCollection);
             Assert.IsType<ToolStripComboBoxEx>(contextMenu.Items["DateRange"]);
@@ -145,8 +145,8 @@ namespace DrariRia.Tests
         {
             var menuStrip = new UIMenuStrip();
             ToolBarConfigHelper.CreateMenuStrip(menuStrip, TestSetup.Catalogue().CydeTo3ApplicationCollection);
-            ToolStripItem about = ToolBarConfigHelper.GetToolStripItem(menuStrip, "About");
-            Assert.Equal("About...", about.Text);
+            ToolStripItem editToolbar = ToolBarConfigHelper.GetToolStripItem(menuStrip, "EditToolbar");
+            Assert.Equal("Edit Toolbars...", editToolbar.Text);
             Assert.Null(ToolBarConfigHelper.GetToolStripItem(menuStrip, ""));
         }
     }

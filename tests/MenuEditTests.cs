@@ -217,8 +217,8 @@ namespace DrariRia.Tests
         [Fact]
         public void OkRefusesAnEmptyDisplayText()
         {
-            IMenuItem view = TestSetup.Catalogue().CydeTo3ApplicationCollection.GetMenuItem("View");
-            using (var form = new MenuEditForm(TestSetup.Catalogue().CydeTo3ApplicationCollection, CydeToApplications.MainFramework, view, MenuEditType.Menu, "", false))
+            IMenuItem tools = TestSetup.Catalogue().CydeTo3ApplicationCollection.GetMenuItem("Tools");
+            using (var form = new MenuEditForm(TestSetup.Catalogue().CydeTo3ApplicationCollection, CydeToApplications.MainFramework, tools, MenuEditType.Menu, "", false))
             {
                 form.Show();
                 TestSetup.Field<TextBox>(form, "textBox_Menu_DisplayText").Text = "";
@@ -229,8 +229,8 @@ namespace DrariRia.Tests
                 Assert.True(asked);
                 Assert.True(form.Visible);
                 Assert.NotEqual(DialogResult.OK, form.DialogResult);
-                Assert.Equal("View", view.DisplayText);
-                Assert.Equal("View", view.Description);
+                Assert.Equal("Tools", tools.DisplayText);
+                Assert.Equal("Tools", tools.Description);
             }
         }
     }

@@ -49,7 +49,7 @@ namespace DrariRia.Tests
         {
             var manager = new ConfigManager
             {
-                FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "CydeTo4.Functions.Config.xml"),
+                FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config", "CydeTo4.Functions.Config.xml"),
                 Config = new FunctionsConfig()
             };
             Assert.True(manager.Load());

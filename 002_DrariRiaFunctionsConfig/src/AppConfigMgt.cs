@@ -5,7 +5,7 @@ namespace DrariRia.Functions.Config
     public class AppConfigMgt
     {
         private const string _fileNamebase = "CydeTo4.Functions.Config";
-        private const string _pathbase = @"config\";
+        private const string _pathbase = @"Config\";
 
         /// <summary>
         /// One shared manager for the whole process, so every caller reads and writes the same
@@ -21,7 +21,7 @@ namespace DrariRia.Functions.Config
                 // the current working directory.
                 if (_filename == null)
                 {
-                    _filename = @"config\CydeTo4.Functions.Config.xml";
+                    _filename = @"Config\CydeTo4.Functions.Config.xml";
                 }
                 return _filename;
             }
