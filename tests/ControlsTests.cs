@@ -116,6 +116,17 @@ namespace DrariRia.Tests
         }
 
         [Fact]
+        public void RemovingTheSelectedTabClearsTheSelection()
+        {
+            Label[] pages;
+            var control = Tabs(3, out pages);
+            ColorTab removed = control.Tabs[1];
+            removed.Select();
+            control.Tabs.Remove(removed);
+            Assert.NotSame(removed, control.SelectedTab);
+        }
+
+        [Fact]
         public void TabsThatDoNotFitGetScrollArrows()
         {
             Label[] pages;
@@ -177,6 +188,19 @@ namespace DrariRia.Tests
             // Children of drop-down buttons and menu items are filtered too.
             strip.CheckContext("MR");
             Assert.Equal("Open,MROnly,Tools(ToolMR),File(FileMR),Split(SplitMR)", Shown(strip.Items));
+        }
+
+        [Fact]
+        public void SeparatorsOfAClosedDropDownAreShownAfterFiltering()
+        {
+            var collection = new MenusCollection();
+            collection.Add(Item(MenuType.DropDownButton, "Modality", "", Item(MenuType.MenuItem, "MR", ""), Item(MenuType.Separator, "", ""),
+                Item(MenuType.MenuItem, "Spectro", ""), Item(MenuType.Separator, "", ""), Item(MenuType.MenuItem, "Export", "")));
+            var strip = ToolsStrip.CreateToolsStrip();
+            ToolBarConfigHelper.CreateMenuStrip(strip, collection);
+            strip.CheckContext("");
+            var dropDown = (ToolStripDropDownItem)strip.Items[0];
+            Assert.All(dropDown.DropDownItems.Cast<ToolStripItem>(), i => Assert.True(i.Available));
         }
 
         [Fact]

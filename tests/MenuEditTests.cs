@@ -178,6 +178,21 @@ namespace DrariRia.Tests
                 dropDown = (ToolStripDropDownButton)strip.Items["Layout"];
                 Assert.Equal("Layout1x1,NewMenuItem,Layout2x2,NewSubMenuItem", Names(dropDown.DropDownItems));
                 Assert.Equal("New Sub Menu Item", dropDown.DropDownItems["NewSubMenuItem"].Text);
+
+                // An inserted item's style is in the toolbar's list, so the form's OK takes it
+                // (OK refuses, with a message, a style outside the list).
+                AnswerNext<MenuEditForm>(form =>
+                {
+                    TestSetup.Field<TextBox>(form, "textBox_Menu_DisplayText").Text = "Quad";
+                    if (TestSetup.Field<ComboBox>(form, "comboBox_Menu_DisplayStyle").SelectedItem == null)
+                    {
+                        form.Close();
+                        return;
+                    }
+                    TestSetup.Field<Button>(form, "button_Menu_Ok").PerformClick();
+                });
+                Choose(editor, dropDown.DropDownItems["NewSubMenuItem"], "EditItem");
+                Assert.Equal("Quad", layout.GetMenuItem("NewSubMenuItem").DisplayText);
             }
         }
 

@@ -241,8 +241,9 @@ namespace DrariRia.UIElements.MenuEdits
                         Name = "NewMenuItem",
                         DisplayText = LocalizationMgt.GetString("RDWEPLUS_CONTROLS_MENUEDIT_NEWMENUITEM_DISPLAYTEXT"),
                         // A new item's style is otherwise None: it would show blank, and
-                        // MenuEditForm refuses a style that is not in its list.
-                        DisplayStyle = ToolStripItemDisplayStyle.Text,
+                        // MenuEditForm refuses a style that is not in its list. ImageAndText is in
+                        // the lists of both a menu and a toolbar.
+                        DisplayStyle = ToolStripItemDisplayStyle.ImageAndText,
                         Visibled = true,
                     };
 
@@ -264,7 +265,7 @@ namespace DrariRia.UIElements.MenuEdits
                         Type = MenuType.MenuItem,
                         Name = "NewSubMenuItem",
                         DisplayText = LocalizationMgt.GetString("RDWEPLUS_CONTROLS_MENUEDIT_NEWSUBMENUITEM_DISPLAYTEXT"),
-                        DisplayStyle = ToolStripItemDisplayStyle.Text,
+                        DisplayStyle = ToolStripItemDisplayStyle.ImageAndText,
                         Visibled = true,
                     };
                     // A sub-item is appended as the last child of the selected item, not placed

@@ -180,9 +180,8 @@ namespace DrariRia.UIElements.Tabs
                 this._main.Controls.Remove(_ctrl);
             }
 
-            // The selected tab is cleared only when _selectedTab refers to the removed control
-            // itself.
-            if (this._selectedTab == _ctrl)
+            // The selected tab is cleared when it is the tab removed.
+            if (this._selectedTab == ct)
             {
                 this._selectedTab = null;
             }

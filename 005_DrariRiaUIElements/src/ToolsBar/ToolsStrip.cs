@@ -548,7 +548,8 @@ namespace DrariRia.UIElements.ToolsBar
                     break;
             }
             // Read back after notifying, because a subscribed handler may not change Visible.
-            visible = item.Visible;
+            // Available is what was set; Visible is false for an item of a closed drop-down.
+            visible = item.Available;
             switch (menuItem.Type)
             {
                 case MenuType.MenuItem:
