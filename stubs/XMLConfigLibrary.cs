@@ -2,7 +2,7 @@
 // classes on. It cannot be had here, so this small replacement really reads and writes the XML:
 // one element per public read/write property and public field, nested ConfigItems, and a
 // collection as an element holding one child per item, read back as the collection's item type.
-// Values go through System.Xml's XmlConvert and the types' own converters; [XmlIgnore] is honoured.
+// Values go through Convert (invariant culture) and the types' own converters; [XmlIgnore] is honoured.
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -56,11 +56,6 @@ namespace XMLConfigLibrary
         public int IndexOf(XMLObject item)
         {
             return List.IndexOf(item);
-        }
-
-        public bool Contains(XMLObject item)
-        {
-            return List.Contains(item);
         }
     }
 

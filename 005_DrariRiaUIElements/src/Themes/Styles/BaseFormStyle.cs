@@ -100,10 +100,7 @@ namespace DrariRia.UIElements.Themes.Styles
         public Color ForeColor { get; set; }
 
         /// <summary>
-        /// Copies the values the given style sets: strings that are not null, colours that are
-        /// not empty, sizes that are not empty and numbers above zero (a Radius only from 1).
-        /// Alignment and window state are always taken, since no value of theirs means unset. A
-        /// style of any other type is ignored.
+        /// Merge copies BackColor alone, and only a set one; a style of any other type is ignored.
         /// </summary>
         public void Merge(IStyle style)
         {
@@ -113,105 +110,9 @@ namespace DrariRia.UIElements.Themes.Styles
                 return;
             }
 
-            if (formStyle.Name != null)
-            {
-                Name = formStyle.Name;
-            }
-            if (formStyle.Text != null)
-            {
-                Text = formStyle.Text;
-            }
-            if (formStyle.DelegateOption != null)
-            {
-                DelegateOption = formStyle.DelegateOption;
-            }
-
-            if (formStyle.titleHeight > 0)
-            {
-                titleHeight = formStyle.titleHeight;
-            }
-            titleAlignment = formStyle.titleAlignment;
-
-            if (formStyle.leftDockPadding > 0)
-            {
-                leftDockPadding = formStyle.leftDockPadding;
-            }
-            if (formStyle.rightDockPadding > 0)
-            {
-                rightDockPadding = formStyle.rightDockPadding;
-            }
-            if (formStyle.topDockPadding > 0)
-            {
-                topDockPadding = formStyle.topDockPadding;
-            }
-            if (formStyle.bottomDockPadding > 0)
-            {
-                bottomDockPadding = formStyle.bottomDockPadding;
-            }
-
-            if (formStyle.controlBoxWidth > 0)
-            {
-                controlBoxWidth = formStyle.controlBoxWidth;
-            }
-            if (formStyle.controlBoxHeight > 0)
-            {
-                controlBoxHeight = formStyle.controlBoxHeight;
-            }
-            if (formStyle.borderLineHeight > 0)
-            {
-                borderLineHeight = formStyle.borderLineHeight;
-            }
-            if (formStyle.Radius >= 1)
-            {
-                Radius = formStyle.Radius;
-            }
-
-            windowState = formStyle.windowState;
-
-            if (!formStyle.iconSize.IsEmpty)
-            {
-                iconSize = formStyle.iconSize;
-            }
-            if (!formStyle.controlButtonSize.IsEmpty)
-            {
-                controlButtonSize = formStyle.controlButtonSize;
-            }
-
-            if (!formStyle.activeTextColor.IsEmpty)
-            {
-                activeTextColor = formStyle.activeTextColor;
-            }
-            if (!formStyle.inactiveTextColor.IsEmpty)
-            {
-                inactiveTextColor = formStyle.inactiveTextColor;
-            }
-            if (!formStyle.mouseOverColor.IsEmpty)
-            {
-                mouseOverColor = formStyle.mouseOverColor;
-            }
-            if (!formStyle.borderLineColor.IsEmpty)
-            {
-                borderLineColor = formStyle.borderLineColor;
-            }
-            if (!formStyle.topBackColorLight.IsEmpty)
-            {
-                topBackColorLight = formStyle.topBackColorLight;
-            }
-            if (!formStyle.topBackColorDark.IsEmpty)
-            {
-                topBackColorDark = formStyle.topBackColorDark;
-            }
-            if (!formStyle.topMainColor.IsEmpty)
-            {
-                topMainColor = formStyle.topMainColor;
-            }
             if (!formStyle.BackColor.IsEmpty)
             {
                 BackColor = formStyle.BackColor;
-            }
-            if (!formStyle.ForeColor.IsEmpty)
-            {
-                ForeColor = formStyle.ForeColor;
             }
         }
 
