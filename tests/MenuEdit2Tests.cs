@@ -55,19 +55,7 @@ namespace DrariRia.Tests
         /// </summary>
         private static void AnswerNextDialog(Form host, Action<Form> answer)
         {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != host && f.Visible && f.Modal);
-                if (dialog == null)
-                {
-                    return;
-                }
-                timer.Stop();
-                timer.Dispose();
-                answer(dialog);
-            };
-            timer.Start();
+            TestSetup.AnswerNext(f => f != host && f.Modal, answer);
         }
 
         private static void PressOk(Form dialog)

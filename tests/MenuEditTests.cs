@@ -48,34 +48,17 @@ namespace DrariRia.Tests
         /// </summary>
         private static void AnswerNext<T>(Action<T> answer) where T : Form
         {
-            AnswerNext(f => f is T, f => answer((T)f));
+            TestSetup.AnswerNext(f => f is T, f => answer((T)f));
         }
 
         /// <summary>Answers the next message box with the button of that text.</summary>
         private static void AnswerMessage(string button, Action<Form> seen = null)
         {
-            AnswerNext(f => f.GetType().Name.Contains("MessageBox"), f =>
+            TestSetup.AnswerNext(f => f.GetType().Name.Contains("MessageBox"), f =>
             {
                 seen?.Invoke(f);
                 TestSetup.AllControls(f).OfType<Button>().First(b => b.Text == button).PerformClick();
             });
-        }
-
-        private static void AnswerNext(Func<Form, bool> match, Action<Form> answer)
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
-                if (dialog == null)
-                {
-                    return;
-                }
-                timer.Stop();
-                timer.Dispose();
-                answer(dialog);
-            };
-            timer.Start();
         }
 
         /// <summary>Right-clicks the strip item as the mouse would and clicks the edit-menu entry.</summary>

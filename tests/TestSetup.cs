@@ -70,6 +70,26 @@ namespace DrariRia.Tests
             throw new MissingFieldException(name);
         }
 
+        /// <summary>
+        /// Answers the next visible form that matches from inside its modal loop, as a person would.
+        /// </summary>
+        public static void AnswerNext(Func<Form, bool> match, Action<Form> answer)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+                if (dialog == null)
+                {
+                    return;
+                }
+                timer.Stop();
+                timer.Dispose();
+                answer(dialog);
+            };
+            timer.Start();
+        }
+
         public static Control[] AllControls(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c))).ToArray();
