@@ -101,6 +101,34 @@ namespace DrariRia.Tests
         }
 
         [Fact]
+        public void LoadFollowsTheFileOnceItIsSavedAndWhenTheUserChanges()
+        {
+            var settings = new SampleSettingsMgt("Sample.Later.xml");
+            Assert.False(settings.Load());
+            settings.Config.Title = "saved";
+            Assert.True(settings.Save());
+            Assert.True(settings.Load());
+            Assert.Equal("saved", settings.Config.Title);
+
+            ConfigBase.LoginUserID = "carl";
+            try
+            {
+                WriteTemplate("Sample.Switch.xml", "template");
+                var module = new SampleSettingsMgt("Sample.Switch.xml");
+                Assert.True(module.Load());
+                module.Config.Title = "carl's";
+                Assert.True(module.Save());
+                ConfigBase.LoginUserID = "";
+                Assert.True(module.Load());
+                Assert.Equal("template", module.Config.Title);
+            }
+            finally
+            {
+                ConfigBase.LoginUserID = "";
+            }
+        }
+
+        [Fact]
         public void MappingLoadsSavesAndReloads()
         {
             GlobalData.ConfigFilePath = TestSetup.ConfigFolder;

@@ -46,31 +46,30 @@ namespace DrariRia.Config.AppConfigBase
         private bool _initialized = false;
         protected void Initialize()
         {
-            // This runs only once per instance. Later calls keep the manager on the file chosen
-            // the first time, even if FileName has changed since.
+            // The manager's root object is made only once per instance; the file is looked up on
+            // every call, so the manager follows FileName and finds a file saved since.
             if (_initialized == false)
             {
                 InitializeConfigManager();
-                // A relative FileName is first tried against the working directory, then against
-                // the executable's folder.
-                if (File.Exists(FileName))
+                _initialized = true;
+            }
+            // A relative FileName is first tried against the working directory, then against
+            // the executable's folder; when neither exists the manager keeps FileName itself.
+            if (File.Exists(FileName))
+            {
+                configManager.FileName = FileName;
+            }
+            else
+            {
+                string _Name = Application.StartupPath + "\\" + FileName;
+                if (File.Exists(_Name))
                 {
-                    configManager.FileName = FileName;
+                    configManager.FileName = _Name;
                 }
                 else
                 {
-                    string _Name = Application.StartupPath + "\\" + FileName;
-                    if (File.Exists(_Name))
-                    {
-                        configManager.FileName = _Name;
-                    }
-                    else
-                    {
-                        _initialized = false;
-                    }
+                    configManager.FileName = FileName;
                 }
-                // This is set even when neither file exists, so no later call searches again.
-                _initialized = true;
             }
         }
         virtual public bool Load()
