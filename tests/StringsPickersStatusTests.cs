@@ -134,6 +134,27 @@ namespace DrariRia.Tests
         }
 
         [Fact]
+        public void TheComboPopupTicksWhatTextSetInCodeOrSelectAllHolds()
+        {
+            var combo = new ModalityComboBox("CT;MR;DX") { Width = 150 };
+            using (ShowForm(combo))
+            {
+                Open(combo);
+                ClickCommand(combo, "CT");
+                combo.Text = "MR";
+                Open(combo);
+                ClickCommand(combo, "DX");
+                Assert.Equal("MR;DX", combo.Text);
+
+                combo.SelectAll();
+                Assert.Equal("CT;MR;DX", combo.Text);
+                Open(combo);
+                ClickCommand(combo, "DX");
+                Assert.Equal("CT;MR", combo.Text);
+            }
+        }
+
+        [Fact]
         public void InRadioModeTheComboKeepsOneCodeClosesAndRaisesOnSelectedChange()
         {
             var combo = new ModalityComboBox("CT;MR;DX") { Width = 150, RadioControl = true };
@@ -191,6 +212,11 @@ namespace DrariRia.Tests
 
                 panel.Text = "DX;XX";
                 Assert.Equal("DX", panel.Text);
+
+                // Set after ModalityString, as designer code does, radio mode makes radio buttons.
+                panel.RadioControl = true;
+                panel.Text = "MR";
+                Assert.Equal("MR", panel.Text);
             }
         }
 
@@ -209,6 +235,11 @@ namespace DrariRia.Tests
                 }
                 Assert.True(combo.DropDownWidth >= longest && combo.DropDownWidth > combo.Width);
                 Assert.Equal(3, combo.MaxDropDownItems);
+
+                // The list shows at most 100 rows, whatever the count.
+                combo.Items.AddRange(Enumerable.Range(0, 100).Select(i => (object)("Code" + i)).ToArray());
+                combo.Initialize();
+                Assert.Equal(100, combo.MaxDropDownItems);
             }
         }
 

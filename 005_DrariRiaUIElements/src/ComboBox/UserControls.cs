@@ -21,9 +21,10 @@ namespace DrariRia.UIElements.ComboBox
         public virtual void Initialize()
         {
             AdjustComboBoxDropDownListWidth();
-            // With no items, the limit is left as it is, because MaxDropDownItems rejects zero.
+            // With no items, the limit is left as it is, because MaxDropDownItems rejects zero; it
+            // also rejects more than 100, so a longer list shows 100 rows.
             if (this.Items.Count > 0)
-                this.MaxDropDownItems = this.Items.Count;
+                this.MaxDropDownItems = Math.Min(this.Items.Count, 100);
         }
 
 
@@ -200,10 +201,11 @@ namespace DrariRia.UIElements.ComboBox
             else
                 spiltvalue = new string[] { this.Text };
 
-            // Matching ignores case. This loop only sets checks, so commands checked earlier stay
-            // checked.
+            // Matching ignores case. Every check is cleared first, so the checks follow Text even
+            // after code has set it.
             foreach (MenuCommand mc in popupMenu.MenuCommands)
             {
+                mc.Checked = false;
                 foreach (string s in spiltvalue)
                 {
                     if (mc.Text.ToLower()==s.ToLower())
@@ -361,15 +363,17 @@ namespace DrariRia.UIElements.ComboBox
 
         public void SelectAll()
         {
-            // The menu is built if needed. Every command is checked, including the separator and
-            // the Clear entry, and Items is left as it is.
+            // The menu is built if needed. The modality commands, which come before the separator,
+            // are checked, and Text is joined from them as a click would.
             PopupMenu m = this.GetModalityPopupMenu();
             if (m != null)
             {
                 foreach (MenuCommand item in m.MenuCommands)
                 {
+                    if (item.Text == "-") break;
                     item.Checked = true;
                 }
+                this.popupMenu_Selected(null);
             }  
         }
 
@@ -436,12 +440,13 @@ namespace DrariRia.UIElements.ComboBox
         string _splitString = ";";
         string _valuesstring = "";
         string _displaystrings = "";
+        bool _radioControl;
         
 
         public ModalityPanel()
         {
-            // The ModalityString setter runs Initialize, so the controls are built twice. The
-            // first build happens before RadioControl is assigned.
+            // The ModalityString and RadioControl setters each run Initialize, so the controls are
+            // built three times.
             this.ModalityString = DrariRia.UIElements.UISetting.DefaultSetting.ModalityString;
             this.RadioControl = false;
             this.Initialize();
@@ -691,7 +696,17 @@ namespace DrariRia.UIElements.ComboBox
         /// <summary>
         /// 指定选项通过单选或多选实现
         /// </summary>
-        public bool RadioControl { get; set; }
+        public bool RadioControl
+        {
+            get { return this._radioControl; }
+            set
+            {
+                this._radioControl = value;
+                // The controls are rebuilt as radio buttons or check boxes, which discards the
+                // current checks.
+                this.Initialize();
+            }
+        }
 
         /// <summary>
         /// 清除所有选择
