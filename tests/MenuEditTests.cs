@@ -12,6 +12,7 @@ using DrariRia.UIElements.ToolStripConfig;
 using XMLConfigLibrary;
 using Xunit;
 using FunctionsConfig = DrariRia.Functions.Config.AppConfig;
+using MenuItem = DrariRia.Common.Config.Menus.MenuItem;
 
 namespace DrariRia.Tests
 {
@@ -213,22 +214,46 @@ namespace DrariRia.Tests
         }
 
         [Fact]
-        public void OkRefusesAnEmptyDisplayText()
+        public void OkTakesASeparatorAgainAndRefusesAnEmptyDisplayText()
         {
+            bool asked = false;
+            AnswerMessage("OK", box => asked = true);
+
+            // A separator is stored with the style None, which neither style list holds.
+            var separator = new MenuItem { Type = MenuType.Space, Visibled = true };
+            using (var form = new MenuEditForm(separator, MenuEditType.ToolsBar, "", false))
+            {
+                form.Show();
+                TestSetup.Field<Button>(form, "button_Menu_Ok").PerformClick();
+                Assert.False(asked);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.True(separator.Visibled);
+            }
+
             IMenuItem tools = TestSetup.Catalogue().CydeTo3ApplicationCollection.GetMenuItem("Tools");
             using (var form = new MenuEditForm(TestSetup.Catalogue().CydeTo3ApplicationCollection, CydeToApplications.MainFramework, tools, MenuEditType.Menu, "", false))
             {
                 form.Show();
                 TestSetup.Field<TextBox>(form, "textBox_Menu_DisplayText").Text = "";
                 TestSetup.Field<TextBox>(form, "textBox_Menu_Description").Text = "Changed";
-                bool asked = false;
-                AnswerMessage("OK", box => asked = true);
                 TestSetup.Field<Button>(form, "button_Menu_Ok").PerformClick();
                 Assert.True(asked);
                 Assert.True(form.Visible);
                 Assert.NotEqual(DialogResult.OK, form.DialogResult);
                 Assert.Equal("Tools", tools.DisplayText);
                 Assert.Equal("Tools", tools.Description);
+            }
+        }
+
+        [Fact]
+        public void AToolbarMenuItemWithTextButNoImageIsSavedAsText()
+        {
+            var item = new MenuItem { Type = MenuType.Combination, Name = "Quad", DisplayText = "Quad", DisplayStyle = ToolStripItemDisplayStyle.Image, Visibled = true };
+            using (var form = new MenuEditForm(item, MenuEditType.ToolsBar, "", false))
+            {
+                form.Show();
+                TestSetup.Field<Button>(form, "button_Menu_Ok").PerformClick();
+                Assert.Equal(ToolStripItemDisplayStyle.Text, item.DisplayStyle);
             }
         }
     }

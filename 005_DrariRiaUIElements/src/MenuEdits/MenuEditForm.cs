@@ -145,6 +145,7 @@ namespace DrariRia.UIElements.MenuEdits
                 case MenuEditType.ToolsBar:
                     this.comboBox_Menu_DisplayStyle.Items.Add(System.Windows.Forms.ToolStripItemDisplayStyle.Image);
                     this.comboBox_Menu_DisplayStyle.Items.Add(System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText);
+                    this.comboBox_Menu_DisplayStyle.Items.Add(System.Windows.Forms.ToolStripItemDisplayStyle.Text);
                     break;
             }
             this.comboBox_Menu_DisplayStyle.SelectedIndex = -1;
@@ -288,8 +289,8 @@ namespace DrariRia.UIElements.MenuEdits
         private void GetMenuInformation(IMenuItem menuItem)
         {
             // The cast assumes CheckMenuInformation has passed; with no type selected it fails. A
-            // Space entry has every descriptive field blanked and DisplayStyle set to None. Type
-            // is written last in both branches.
+            // Space entry has every descriptive field blanked and DisplayStyle set to None, and
+            // stays visible. Type is written last in both branches.
             if ((MenuType)comboBox_Menu_Type.SelectedItem != MenuType.Space)
             {
                 menuItem.Name = textBox_Menu_Name.Text;
@@ -324,7 +325,7 @@ namespace DrariRia.UIElements.MenuEdits
                 menuItem.ImageFileName = "";
                 menuItem.Checked = false;
                 menuItem.RadioChecked = false;
-                menuItem.Visibled = false;
+                menuItem.Visibled = true;
                 menuItem.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.None;
                 menuItem.Filter = "";
             }
@@ -347,8 +348,9 @@ namespace DrariRia.UIElements.MenuEdits
 
             // This runs before CheckDisplayInformation assigns a style, so an item whose style
             // matched no list entry is rejected here even when its type would set one. The combo
-            // is disabled, so its value can only come from the item shown.
-            if (!(comboBox_Menu_DisplayStyle.SelectedItem is System.Windows.Forms.ToolStripItemDisplayStyle))
+            // is disabled, so its value can only come from the item shown. A Space entry needs no
+            // style: it is saved with None, which no list holds.
+            if ((MenuType)comboBox_Menu_Type.SelectedItem != MenuType.Space && !(comboBox_Menu_DisplayStyle.SelectedItem is System.Windows.Forms.ToolStripItemDisplayStyle))
             {
                 MessageBoxHelper.PopMessage(LocalizationMgt.GetString("RDWEPLUS_CONTROLS_MENUEDIT_MESSAGEBOX_DISPLAYSTYLENULL"), MessageType.Information);
                 return false;
@@ -374,7 +376,7 @@ namespace DrariRia.UIElements.MenuEdits
             // Combination needs display text and gets ImageAndText when an image loads too, else
             // Text. Space, BingSearchBox and any type not listed pass unchanged. A SelectedItem
             // assignment only takes effect when the value is in the list built for the edit type;
-            // Text is only in the Menu list.
+            // Image is only in the ToolsBar list.
             switch ((MenuType)comboBox_Menu_Type.SelectedItem)
             {
                 case MenuType.Function:
@@ -479,6 +481,7 @@ namespace DrariRia.UIElements.MenuEdits
             // stored as the bare file name. For example, SkinBase\a.png gives "a.png", while
             // SkinBase\sub\a.png or any other folder clears the box.
             textBox_Menu_ImageFileName.Text = string.Compare(System.IO.Path.GetDirectoryName(openFileDialog.FileName), SkinManager.SkinBase, true) == 0 ? openFileDialog.SafeFileName : "";
+            openFileDialog.Dispose();
         }
 
         /// <summary>
