@@ -176,6 +176,22 @@ namespace DrariRia.Tests
         }
 
         [Fact]
+        public void UCMenuEditKeepsAnItemTurnedIntoASeparatorVisible()
+        {
+            MenusCollection layout = TestSetup.Catalogue().ImageViewCollection;
+            var editor = new UCMenuEdit(layout, TestSetup.Catalogue().ImageViewCollection, MenuEditType.ToolsBar, "CT;MR;DX", true);
+            using (Show(editor))
+            {
+                IMenuItem pan = layout.GetMenuItem("Pan");
+                TestSetup.Field<ToolStrip>(editor, "_toolStrip").Items["Pan"].PerformClick();
+                TestSetup.Field<ComboBox>(editor, "comboBox_Menu_Type").SelectedItem = MenuType.Seperator;
+                TestSetup.Field<Button>(editor, "button_Menu_Ok").PerformClick();
+                Assert.Equal(MenuType.Seperator, pan.Type);
+                Assert.True(pan.Visibled);
+            }
+        }
+
+        [Fact]
         public void UCMenuEditRefusesANameTheLayoutAlreadyHolds()
         {
             MenusCollection layout = TestSetup.Catalogue().ImageViewCollection;

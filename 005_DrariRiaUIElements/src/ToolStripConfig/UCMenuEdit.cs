@@ -412,8 +412,8 @@ namespace DrariRia.UIElements.ToolStripConfig
         {
             // Callers must make sure the type combo holds a MenuType, because unboxing a null
             // SelectedItem throws; CheckMenuInformation ensures this before OK calls here. A
-            // separator keeps only its type: every other field is reset, so turning an item into a
-            // separator discards its text, image and filter.
+            // separator keeps only its type and stays visible: every other field is reset, so
+            // turning an item into a separator discards its text, image and filter.
             if ((MenuType)this.comboBox_Menu_Type.SelectedItem != MenuType.Seperator)
             {
                 menuItem.Name = this.textBox_Menu_Name.Text;
@@ -450,7 +450,7 @@ namespace DrariRia.UIElements.ToolStripConfig
                 menuItem.ImageFileName = "";
                 menuItem.Checked = false;
                 menuItem.RadioChecked = false;
-                menuItem.Visibled = false;
+                menuItem.Visibled = true;
                 menuItem.DisplayStyle = ToolStripItemDisplayStyle.None;
                 menuItem.Filter = "";
             }
@@ -579,7 +579,7 @@ namespace DrariRia.UIElements.ToolStripConfig
                         this.button_Menu_AddSubItem.Enabled = true;
                         this.button_Menu_Delete.Enabled = true;
                         this.button_Menu_Ok.Enabled = true;
-                        this.button_Menu_Broswer.Enabled = true;
+                        this.button_Menu_Broswer.Enabled = this.currentMenuItem.Type != MenuType.Seperator;
 
                         break;
 
