@@ -88,7 +88,6 @@ namespace DrariRia.Tests
             // Finding an item, ticking it and refilling a split button.
             var bone = (ToolStripMenuItem)ToolBarConfigHelper.GetToolStripItem(toolsStrip, "WindowBone");
             Assert.Same(window.DropDownItems[2], bone);
-            ((IMenuItem)bone.Tag).Checked = true;
             ToolBarConfigHelper.SetToolStripItemCheckStatus(bone, true);
             Assert.Equal(CheckState.Checked, bone.CheckState);
             ToolBarConfigHelper.SetToolStripSplitButton(window, TestSetup.Catalogue().ImageViewCollection.GetMenuItem("Zoom"));

@@ -452,12 +452,6 @@ namespace DrariRia.UIElements.ToolStripConfig
             {
                 return;
             }
-            // Entries whose definition is not marked as checkable are ignored, whatever state is
-            // requested.
-            if (!tag.Checked)
-            {
-                return;
-            }
             if (!tag.RadioChecked)
             {
                 item.CheckState = checkStatus ? CheckState.Checked : CheckState.Unchecked;
