@@ -115,6 +115,30 @@ namespace DrariRia.Tests
         }
 
         [Fact]
+        public void MenuEdit2InsertsADropDownButtonFromItsEditMenu()
+        {
+            bool enabled = UIElements.UISetting.DefaultSetting.EnabledEditMenu;
+            UIElements.UISetting.DefaultSetting.EnabledEditMenu = true;
+            MenusCollection layout = TestSetup.Catalogue().ImageViewCollection;
+            var editor = new MenuEdit2(layout, MenuEditType.ToolsBar, "CT;MR;DX", "CT;MR;DX");
+            using (Form host = Show(editor))
+            {
+                var used = TestSetup.Field<TreeView>(editor, "treeViewUsedFunctions");
+                Rectangle bounds = used.Nodes["Zoom"].Bounds;
+                var press = new MouseEventArgs(MouseButtons.Right, 1, bounds.X + 2, bounds.Y + bounds.Height / 2, 0);
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(used, new object[] { press });
+                AnswerNextDialog(host, form =>
+                {
+                    TestSetup.Field<TextBox>(form, "textBox_Menu_ImageFileName").Text = "pan.png";
+                    TestSetup.Field<Button>(form, "button_Menu_Ok").PerformClick();
+                });
+                TestSetup.Field<MenuEditContextMenu>(editor, "editContextMenu").Items["InsertDropDownButton"].PerformClick();
+                Assert.Equal(MenuType.DropDownButton, layout.GetMenuItem("NewDropDownButton").Type);
+            }
+            UIElements.UISetting.DefaultSetting.EnabledEditMenu = enabled;
+        }
+
+        [Fact]
         public void RemovingATabModalityThatTheFilterLacksKeepsTheFilter()
         {
             var editor = new MenuEdit2(TestSetup.Catalogue().ImageViewCollection, MenuEditType.ToolsBar, "CT;MR;DX");

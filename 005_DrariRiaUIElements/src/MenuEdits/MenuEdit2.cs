@@ -279,7 +279,7 @@ namespace DrariRia.UIElements.MenuEdits
                 case "INSERTDROPDOWNBUTTON":
                     MenuItem dropDown = new MenuItem
                     {
-                        Type = MenuType.SplitButton,
+                        Type = MenuType.DropDownButton,
                         DisplayStyle = ToolStripItemDisplayStyle.Image,
                         Name = "NewDropDownButton",
                         DisplayText = LocalizationMgt.GetString("RDWEPLUS_CONTROLS_MENUEDIT_NEWDROPDOWNBUTTON_DISPLAYTEXT"),
