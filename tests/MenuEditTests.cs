@@ -106,6 +106,7 @@ namespace DrariRia.Tests
 
                 Choose(editor, strip.Items["Pan"], "InsertSeparator");
                 Assert.Equal("Layout,-,WindowLevel,Zoom,Pan,-,-,CineSpeed", Names(layout));
+                Assert.True(((IMenuItem)layout[5]).Visibled);
 
                 // Delete, after its question.
                 AnswerMessage("OK");

@@ -221,6 +221,7 @@ namespace DrariRia.UIElements.MenuEdits
                     var separatorItem = new MenuItem
                     {
                         Type = MenuType.Separator,
+                        Visibled = true,
                     };
                     if (parentMenuItem == null)
                     {

@@ -204,6 +204,7 @@ namespace DrariRia.UIElements.MenuEdits
                     MenuItem separator = new MenuItem
                     {
                         Type = MenuType.Separator,
+                        Visibled = true,
                     };
                     if (parent == null)
                         this.menuCollection.Insert(this.menuCollection.IndexOf(this.currentSelectMenuItem as XMLObject) + 1, separator);
