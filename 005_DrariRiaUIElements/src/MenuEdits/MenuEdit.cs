@@ -158,8 +158,9 @@ namespace DrariRia.UIElements.MenuEdits
             Dock = DockStyle.Fill;
 
             // The context menu exists only when editing is enabled. Handlers are wired under the
-            // same flag, so MouseDown never runs with a null editContextMenu.
-            if (enableEdited)
+            // same flag, so MouseDown never runs with a null editContextMenu. It is made once, as
+            // this runs again each time the control is added to a parent.
+            if (enableEdited && editContextMenu == null)
             {
                 editContextMenu = new MenuEditContextMenu(menuEditType);
 
@@ -643,6 +644,11 @@ namespace DrariRia.UIElements.MenuEdits
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing && editContextMenu != null)
+            {
+                editContextMenu.OnMenuEditEvent -= editContextMenu_OnMenuEditEvent;
+                editContextMenu.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -124,7 +124,8 @@ namespace DrariRia.UIElements.MenuEdits
             this.modalityPanel.SetText(this.FilterValues, this.FilterDisplays);
             this.Dock = DockStyle.Fill;
             // The context menu and its mouse hooks exist only when UISetting allows menu editing.
-            if (enableEdited)
+            // They are made once, as this runs again each time the control is added to a parent.
+            if (enableEdited && editContextMenu == null)
             {
                 editContextMenu = new MenuEditContextMenu(this.menuEditType);
                 this.editContextMenu.OnMenuEditEvent += new MenuEditContextMenu.MenuEditEventHander(editContextMenu_OnMenuEditEvent);
@@ -905,6 +906,11 @@ namespace DrariRia.UIElements.MenuEdits
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
+            }
+            if (disposing && (this.editContextMenu != null))
+            {
+                this.editContextMenu.OnMenuEditEvent -= new MenuEditContextMenu.MenuEditEventHander(editContextMenu_OnMenuEditEvent);
+                this.editContextMenu.Dispose();
             }
             base.Dispose(disposing);
         }

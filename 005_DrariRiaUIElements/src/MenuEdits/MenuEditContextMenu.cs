@@ -392,5 +392,15 @@ namespace DrariRia.UIElements.MenuEdits
                 }
             }
         }
+
+        /// <summary>
+        /// The close timer is disposed with the menu, so it cannot fire on a disposed menu.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && _closeTimer != null)
+                _closeTimer.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }
