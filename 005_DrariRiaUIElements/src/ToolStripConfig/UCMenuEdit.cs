@@ -794,6 +794,7 @@ namespace DrariRia.UIElements.ToolStripConfig
             // "c:\skins\zoom.png" stores "zoom.png", while "C:\Skins\Old\zoom.png" or a file in
             // any other folder clears the field.
             this.textBox_Menu_ImageFileName.Text = System.IO.Path.GetDirectoryName(dlg.FileName).ToUpper() == SkinManager.SkinBase.ToUpper() ? dlg.SafeFileName : "";
+            dlg.Dispose();
         }
 
         #endregion
