@@ -219,6 +219,8 @@ namespace DrariRia.UIElements.MenuEdits
                         Type = MenuType.Menu,
                         Name = "NewMenuItem",
                         DisplayText = LocalizationMgt.GetString("RDWEPLUS_CONTROLS_MENUEDIT_NEWMENUITEM_DISPLAYTEXT"),
+                        // Without a style the item would show blank, and MenuEditForm refuses None.
+                        DisplayStyle = ToolStripItemDisplayStyle.ImageAndText,
                         Visibled = true
                     };
                     if (parent == null)
@@ -233,6 +235,7 @@ namespace DrariRia.UIElements.MenuEdits
                         Type = MenuType.Menu,
                         Name = "NewSubMenuItem",
                         DisplayText = LocalizationMgt.GetString("RDWEPLUS_CONTROLS_MENUEDIT_NEWSUBMENUITEM_DISPLAYTEXT"),
+                        DisplayStyle = ToolStripItemDisplayStyle.ImageAndText,
                         Visibled = true
                     };
                     // A submenu is appended as the last child of the right-clicked item.
