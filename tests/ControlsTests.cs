@@ -204,6 +204,30 @@ namespace DrariRia.Tests
         }
 
         [Fact]
+        public void RefreshBeforeTheStripIsShownKeepsSeparatorsBetweenItems()
+        {
+            var strip = new ToolsStrip();
+            strip.Items.AddRange(new ToolStripItem[] { new ToolStripButton("A"), new ToolStripSeparator(), new ToolStripButton("B"), new ToolStripSeparator(), new ToolStripButton("C") });
+            new Form().Controls.Add(strip);
+            strip.Refresh();
+            Assert.All(strip.Items.Cast<ToolStripItem>(), i => Assert.True(i.Available));
+        }
+
+        [Fact]
+        public void SettingTheBorderColorOfAToolsStripLeavesItsBackground()
+        {
+            var strip = new ToolsStrip { Size = new Size(100, 30) };
+            new Panel().Controls.Add(strip);
+            Color back = strip.BackColor;
+            strip.BorderColor = Color.Red;
+            using (var bitmap = new Bitmap(100, 30))
+            {
+                strip.DrawToBitmap(bitmap, new Rectangle(0, 0, 100, 30));
+                Assert.Equal(back.ToArgb(), bitmap.GetPixel(50, 15).ToArgb());
+            }
+        }
+
+        [Fact]
         public void ScreenPickerHasATilePerScreenAndReportsTheClickedOne()
         {
             var picker = new ScreenSettingControl();

@@ -335,7 +335,8 @@ namespace DrariRia.UIElements.ToolsBar
 
         private Region CreateRegion(Rectangle rect)
         {
-            return new Region(CreatePath(rect));
+            using (var path = CreatePath(rect))
+                return new Region(path);
         }
 
         /// <summary>
@@ -361,12 +362,12 @@ namespace DrariRia.UIElements.ToolsBar
         [Category("外观")]
         public Color BorderColor
         {
-            get => Style.BackColor;
+            get => Style.BorderColor;
             set
             {
-                if (Style.BackColor == value)
+                if (Style.BorderColor == value)
                     return;
-                Style.BackColor = value;
+                Style.BorderColor = value;
                 Invalidate();
             }
         }
@@ -379,8 +380,10 @@ namespace DrariRia.UIElements.ToolsBar
             // The border path is inset by 1 px so the stroke stays inside the rounded Region.
             var rect = ClientRectangle;
             rect.Inflate(-1, -1);
-            using (var pen = new Pen(Style.CreateBorderBrush(rect)))
-                g.DrawPath(pen, Style.CreatePath(rect));
+            using (var brush = Style.CreateBorderBrush(rect))
+            using (var pen = new Pen(brush))
+            using (var path = Style.CreatePath(rect))
+                g.DrawPath(pen, path);
         }
 
         protected virtual void DrawBackground(Graphics g)
@@ -392,12 +395,14 @@ namespace DrariRia.UIElements.ToolsBar
             if (IsInToolStripContainer == true)
             {
                 using (var brush = new SolidBrush(Color.Transparent))
-                    g.FillPath(brush, Style.CreatePath(rect));
+                using (var path = Style.CreatePath(rect))
+                    g.FillPath(brush, path);
             }
             else
             {
                 using (var brush = Style.CreateBackgroundBrush(rect))
-                        g.FillPath(brush, Style.CreatePath(rect));                
+                using (var path = Style.CreatePath(rect))
+                    g.FillPath(brush, path);
             }
         }
 
@@ -421,7 +426,11 @@ namespace DrariRia.UIElements.ToolsBar
 
             FillBackground(e.Graphics, this.ClientRectangle);
 
+            // The old region is released once the new one is set.
+            var region = this.Region;
             this.Region = CreateRegion(ClientRectangle);
+            if (region != null)
+                region.Dispose();
             this.DrawBackground(e.Graphics);
 
             this.DrawBorder(e.Graphics);
@@ -474,7 +483,8 @@ namespace DrariRia.UIElements.ToolsBar
                         isSeparator = true;
                     }
                 }
-                else if (item.Visible)
+                // Available is what was set; Visible is false while the strip is not shown.
+                else if (item.Available)
                     isSeparator = false;
             }
         }
