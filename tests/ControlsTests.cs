@@ -214,6 +214,19 @@ namespace DrariRia.Tests
         }
 
         [Fact]
+        public void ToolStripRendererGivenAPlainColorTablePaintsItemText()
+        {
+            var renderer = new ToolStripProfessionalRender(new ProfessionalColorTable());
+            var strip = new ToolStrip();
+            ToolStripItem item = strip.Items.Add("Open");
+            using (var bitmap = new Bitmap(100, 30))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                renderer.DrawItemText(new ToolStripItemTextRenderEventArgs(graphics, item, item.Text, new Rectangle(0, 0, 100, 30), Color.Black, strip.Font, TextFormatFlags.Default));
+            }
+        }
+
+        [Fact]
         public void SettingTheBorderColorOfAToolsStripLeavesItsBackground()
         {
             var strip = new ToolsStrip { Size = new Size(100, 30) };

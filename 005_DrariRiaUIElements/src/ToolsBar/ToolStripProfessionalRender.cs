@@ -6,6 +6,7 @@ using System.Drawing.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using DrariRia.UIElements.Common;
+using DrariRia.UIElements.Themes.Styles;
 
 namespace DrariRia.UIElements.ToolsBar
 {
@@ -25,6 +26,7 @@ namespace DrariRia.UIElements.ToolsBar
         private Rectangle _renderMenuItemBackgroundRectange;
         private ColorBlend _renderMenuItemBackgroundItemColorBlend;
         private LinearGradientBrush _renderMenuItemBackgroundItemLinearGradientBrush;
+        private Rectangle _renderMenuItemBackgroundItemLinearGradientBrushRectangle;
         private SolidBrush _renderMenuItemBackgroundItemSelectedBackColorSolid;
         private Pen _renderMenuItemBackgroundItemSelectedBorderPen;
         private GraphicsPath _renderMenuItemBackgroundParentPressedPath;
@@ -34,23 +36,31 @@ namespace DrariRia.UIElements.ToolsBar
         private GraphicsPath _renderButtonBackgroundPressedPath;
         private readonly ColorBlend _mainBackgroundColorBlend;
         private LinearGradientBrush _renderButtonBackgroundPressedLinearGradientBrush;
+        private Rectangle _renderButtonBackgroundPressedLinearGradientBrushRectangle;
         private readonly Pen _renderMenuBorderPen;
         private GraphicsPath _renderButtonBackgroundSelectedPath;
         private GraphicsPath _renderDropDownButtonBackgroundPressedPath;
         private Rectangle _renderDropDownButtonBackgroundRectange;
         private LinearGradientBrush _renderDropDownButtonBackgroundPressedLinearGradientBrush;
+        private Rectangle _renderDropDownButtonBackgroundPressedLinearGradientBrushRectangle;
         private GraphicsPath _renderDropDownButtonBackgroundSelectedPath;
         private GraphicsPath _renderSplitButtonBackgroundSplitButtonPressedPath;
         private Rectangle _renderSplitButtonBackgroundDropDownButtonRectangle;
         private Rectangle _renderSplitButtonBackgroundSplitButtonRectangle;
         private LinearGradientBrush _renderSplitButtonBackgroundSplitButtonPressedLinearGragiendBrush;
+        private Rectangle _renderSplitButtonBackgroundSplitButtonPressedLinearGragiendBrushRectangle;
         private GraphicsPath _renderSplitButtonBackgroundSplitButtonSelectedPath;
         private GraphicsPath _renderSplitButtonBackgroundSplitDropDownButtonPressedPath;
         private LinearGradientBrush _renderSplitButtonBackgroundSplitDropDownButtonPressedLinearGradientBrush;
+        private Rectangle _renderSplitButtonBackgroundSplitDropDownButtonPressedLinearGradientBrushRectangle;
         private GraphicsPath _renderSplitButtonBackgroundSplitDropDownButtonSelectedPath;
 
+        /// <summary>
+        /// A table of another kind holds none of the colours this renderer draws with, so the
+        /// table of the default tool bar style takes its place.
+        /// </summary>
         public ToolStripProfessionalRender(ProfessionalColorTable table)
-            : base(table)
+            : this(table as ToolStripProfessionalColorTable ?? new ToolStripProfessionalColorTable(ToolsBarStyle.GetToolsBarStyle()))
         {
         }
 
@@ -339,9 +349,10 @@ namespace DrariRia.UIElements.ToolsBar
 
                         }
                     }
-                    if (_renderMenuItemBackgroundParentPressedPath != null && _renderMenuBorderPen != null)
+                    GraphicsPath outlinePath = e.Item.Pressed ? _renderMenuItemBackgroundParentPressedPath : _renderMenuItemBackgroundParentSelectedPath;
+                    if (outlinePath != null && _renderMenuBorderPen != null)
                     {
-                        e.Graphics.DrawPath(_renderMenuBorderPen, _renderMenuItemBackgroundParentPressedPath);
+                        e.Graphics.DrawPath(_renderMenuBorderPen, outlinePath);
                     }
                 }
                 else
@@ -391,7 +402,8 @@ namespace DrariRia.UIElements.ToolsBar
         {
             // The path is reused while the rectangle equals the last one recorded and a path
             // exists; otherwise a new path replaces the field. The recorded rectangle is shared
-            // with the other menu item builders, so a call from any of them updates it.
+            // with the other menu item paths and the bar gradient brush, so a call from any of
+            // them updates it.
             if (_renderMenuItemBackgroundRectange == rect && _renderMenuItemBackgroundParentSelectedPath != null)
                 return;
             _renderMenuItemBackgroundRectange = rect;
@@ -415,9 +427,9 @@ namespace DrariRia.UIElements.ToolsBar
         #region 创建菜单主菜单下的Item背景线性画刷
         private void CreateRenderMenuItemBackgroundItemLinearGradientBrush(Rectangle rect)
         {
-            if (_renderMenuItemBackgroundRectange == rect && _renderMenuItemBackgroundItemLinearGradientBrush != null)
+            if (_renderMenuItemBackgroundItemLinearGradientBrushRectangle == rect && _renderMenuItemBackgroundItemLinearGradientBrush != null)
                 return;
-            _renderMenuItemBackgroundRectange = rect;
+            _renderMenuItemBackgroundItemLinearGradientBrushRectangle = rect;
             // Insets 2 pixels on the left and right only. A 100-pixel item (rect width 99) becomes
             // X 2, width 95. The recorded rectangle is the one from before the inset.
             rect.Inflate(-2, 0);
@@ -521,9 +533,9 @@ namespace DrariRia.UIElements.ToolsBar
         #region 创建OnRenderButtonBackground按下图形线性画刷
         private void CreateRenderButtonBackgroundPressedLinearGradientBrush(Rectangle rect)
         {
-            if (_renderButtonBackgroundRectange == rect && _renderButtonBackgroundPressedLinearGradientBrush != null)
+            if (_renderButtonBackgroundPressedLinearGradientBrushRectangle == rect && _renderButtonBackgroundPressedLinearGradientBrush != null)
                 return;
-            _renderButtonBackgroundRectange = rect;
+            _renderButtonBackgroundPressedLinearGradientBrushRectangle = rect;
             LinearGradientMode linearLadientMode = LinearGradientMode.Vertical;
             // Same alignment rule as the menu item gradient brush.
             switch (Table.Style.Alignment)
@@ -632,9 +644,9 @@ namespace DrariRia.UIElements.ToolsBar
         #region 创建OnRenderDropDownButtonBackground按下图形线性画刷
         private void CreateRenderDropDownButtonBackgroundPressedLinearGradientBrush(Rectangle rect)
         {
-            if (_renderDropDownButtonBackgroundRectange == rect && _renderDropDownButtonBackgroundPressedLinearGradientBrush != null)
+            if (_renderDropDownButtonBackgroundPressedLinearGradientBrushRectangle == rect && _renderDropDownButtonBackgroundPressedLinearGradientBrush != null)
                 return;
-            _renderDropDownButtonBackgroundRectange = rect;
+            _renderDropDownButtonBackgroundPressedLinearGradientBrushRectangle = rect;
             LinearGradientMode linearLadientMode = LinearGradientMode.Vertical;
             switch (Table.Style.Alignment)
             {
@@ -812,9 +824,9 @@ namespace DrariRia.UIElements.ToolsBar
         #region 创建OnRenderSplitButtonBackground_SplitDropDownButton按下图形线性画刷
         private void CreateRenderSplitButtonBackgroundSplitDropDownButtonPressedLinearGradientBrush(Rectangle rectBtn)
         {
-            if (_renderSplitButtonBackgroundSplitButtonRectangle == rectBtn && _renderSplitButtonBackgroundSplitDropDownButtonPressedLinearGradientBrush != null)
+            if (_renderSplitButtonBackgroundSplitDropDownButtonPressedLinearGradientBrushRectangle == rectBtn && _renderSplitButtonBackgroundSplitDropDownButtonPressedLinearGradientBrush != null)
                 return;
-            _renderSplitButtonBackgroundSplitButtonRectangle = rectBtn;
+            _renderSplitButtonBackgroundSplitDropDownButtonPressedLinearGradientBrushRectangle = rectBtn;
             LinearGradientMode linearLadientMode = LinearGradientMode.Vertical;
             switch (Table.Style.Alignment)
             {
@@ -857,9 +869,9 @@ namespace DrariRia.UIElements.ToolsBar
         #region 创建OnRenderSplitButtonBackground_SplitButton按下图形线性画刷
         private void CreateRenderSplitButtonBackgroundSplitButtonPressedLinearGragiendBrush(Rectangle rectBtn)
         {
-            if (_renderSplitButtonBackgroundSplitButtonRectangle == rectBtn && _renderSplitButtonBackgroundSplitButtonPressedLinearGragiendBrush != null)
+            if (_renderSplitButtonBackgroundSplitButtonPressedLinearGragiendBrushRectangle == rectBtn && _renderSplitButtonBackgroundSplitButtonPressedLinearGragiendBrush != null)
                 return;
-            _renderSplitButtonBackgroundSplitButtonRectangle = rectBtn;
+            _renderSplitButtonBackgroundSplitButtonPressedLinearGragiendBrushRectangle = rectBtn;
             LinearGradientMode linearLadientMode = LinearGradientMode.Vertical;
             switch (Table.Style.Alignment)
             {
