@@ -103,7 +103,11 @@ namespace DrariRia.UIElements.ToolsBar
             if (panel == null)
                 return;
             FillPanelBackground(panel, e.Graphics);
+            // The old region is released once the new one is set.
+            var region = panel.Region;
             panel.Region = CreateRegion(panel.ClientRectangle);
+            if (region != null)
+                region.Dispose();
             DrawPanelBackground(panel, e.Graphics);
             DrawPanelBorder(panel, e.Graphics);
         }
@@ -125,7 +129,8 @@ namespace DrariRia.UIElements.ToolsBar
 
         private Region CreateRegion(Rectangle rect)
         {
-            return new Region(CreatePath(rect));
+            using (var path = CreatePath(rect))
+                return new Region(path);
         }
 
         protected GraphicsPath CreatePath(Rectangle rect)
@@ -139,7 +144,8 @@ namespace DrariRia.UIElements.ToolsBar
 
             bgRect.Inflate(-1, -1);
             using (var brush = toolsPanelStyle.CreateBackgroundBrush(bgRect))
-                g.FillPath(brush, toolsPanelStyle.CreatePath(bgRect));
+            using (var path = toolsPanelStyle.CreatePath(bgRect))
+                g.FillPath(brush, path);
 
 
 
@@ -169,7 +175,8 @@ namespace DrariRia.UIElements.ToolsBar
                 using (var pen = new Pen(toolsPanelStyle.BorderColorLight))
                 {
                     rect.Inflate(-1, -1);
-                    g.DrawPath(pen, toolsPanelStyle.CreatePath(rect));
+                    using (var path = toolsPanelStyle.CreatePath(rect))
+                        g.DrawPath(pen, path);
                 }
             }
             if (!toolsPanelStyle.BorderColor.IsEmpty)
@@ -177,7 +184,8 @@ namespace DrariRia.UIElements.ToolsBar
                 using (var pen = new Pen(toolsPanelStyle.BorderColor))
                 {
                     rect.Inflate(-1, -1);
-                    g.DrawPath(pen, toolsPanelStyle.CreatePath(rect));
+                    using (var path = toolsPanelStyle.CreatePath(rect))
+                        g.DrawPath(pen, path);
                 }
             }
             if (!toolsPanelStyle.BorderColorDark.IsEmpty)
@@ -185,19 +193,20 @@ namespace DrariRia.UIElements.ToolsBar
                 using (var pen = new Pen(toolsPanelStyle.BorderColorDark))
                 {
                     rect.Inflate(-1, -1);
-                    g.DrawPath(pen, toolsPanelStyle.CreatePath(rect));
+                    using (var path = toolsPanelStyle.CreatePath(rect))
+                        g.DrawPath(pen, path);
                 }
             }
         }
 
         public Color PanelBorderColor
         {
-            get => toolsPanelStyle.BackColor;
+            get => toolsPanelStyle.BorderColor;
             set
             {
-                if (toolsPanelStyle.BackColor == value)
+                if (toolsPanelStyle.BorderColor == value)
                     return;
-                toolsPanelStyle.BackColor = value;
+                toolsPanelStyle.BorderColor = value;
                 Invalidate();
             }
         }
