@@ -226,6 +226,7 @@ namespace DrariRia.UIElements.Themes.Styles
 
         public Brush CreateBackgroundBrush(Rectangle rectange)
         {
+            LinearGradientBrush brush = null;
             try
             {
                 ColorBlend blend = CreateColorBlend();
@@ -235,12 +236,14 @@ namespace DrariRia.UIElements.Themes.Styles
                 }
                 // Black and White are replaced by InterpolationColors. Positions must begin at 0
                 // and end at 1, or the assignment throws and a solid BackColor brush is returned.
-                LinearGradientBrush brush = new LinearGradientBrush(rectange, Color.Black, Color.White, this.LinearGradientMode);
+                brush = new LinearGradientBrush(rectange, Color.Black, Color.White, this.LinearGradientMode);
                 brush.InterpolationColors = blend;
                 return brush;
             }
             catch
             {
+                if (brush != null)
+                    brush.Dispose();
                 return CreateBackgroundBrush();
             }
         }

@@ -154,6 +154,7 @@ namespace DrariRia.UIElements.Themes.Styles
         /// </summary>
         public Brush CreateBackgroundBrush(Rectangle rectange)
         {
+            LinearGradientBrush brush = null;
             try
             {
                 ColorBlend blend = CreateColorBlend();
@@ -165,12 +166,14 @@ namespace DrariRia.UIElements.Themes.Styles
                 // Positions must start at 0 and end at 1 or the assignment throws and the catch
                 // applies. Example: colours {A, B, C} with positions {0, 0.5, 1} put B at the
                 // centre.
-                LinearGradientBrush brush = new LinearGradientBrush(rectange, Color.Black, Color.White, this.LinearGradientMode);
+                brush = new LinearGradientBrush(rectange, Color.Black, Color.White, this.LinearGradientMode);
                 brush.InterpolationColors = blend;
                 return brush;
             }
             catch
             {
+                if (brush != null)
+                    brush.Dispose();
                 return CreateBackgroundBrush();
             }
         }
