@@ -65,6 +65,8 @@ namespace DrariRia.UIElements.StatusBars
             clockTime.Interval = 1000;
             clockTime.Tick += new EventHandler(clockTime_Tick);
             clockTime.Start();
+            // The clock goes with the strip.
+            this.Disposed += (sender, e) => clockTime.Dispose();
         }
 
         private void clockTime_Tick(object sender, EventArgs e)

@@ -75,15 +75,19 @@ namespace DrariRia.UIElements.StatusBars
                     LinearGradientMode headerMode = LinearGradientMode.Vertical;
                     // The black and white endpoints only fix the brush; InterpolationColors
                     // replaces them with the blend.
-                    LinearGradientBrush brush = new LinearGradientBrush(rect, Color.Black, Color.White, headerMode);
-                    brush.InterpolationColors = blend;
-                    e.Graphics.FillPath(brush, roundPath);
+                    using (LinearGradientBrush brush = new LinearGradientBrush(rect, Color.Black, Color.White, headerMode))
+                    {
+                        brush.InterpolationColors = blend;
+                        e.Graphics.FillPath(brush, roundPath);
+                    }
                 }
                 else
                 {
                     if (!Table.MainBackColor.IsEmpty)
-                        e.Graphics.FillPath(new SolidBrush(Table.MainBackColor), roundPath);
+                        using (SolidBrush brush = new SolidBrush(Table.MainBackColor))
+                            e.Graphics.FillPath(brush, roundPath);
                 }
+                roundPath.Dispose();
             }
         }
         #endregion
