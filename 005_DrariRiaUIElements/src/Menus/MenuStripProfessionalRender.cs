@@ -342,7 +342,9 @@ namespace DrariRia.UIElements.Menus
 
             // Black and white are only placeholders; the interpolation colours set next replace
             // them.
+            var oldBrush = _renderMenuItemBackgroundParentLinearGradientBruch;
             _renderMenuItemBackgroundParentLinearGradientBruch = new LinearGradientBrush(rect, Color.Black, Color.White, mode);
+            if (oldBrush != null) oldBrush.Dispose();
             if (_renderMenuItemBackgroundParentColorBlend != null)
             {
                 _renderMenuItemBackgroundParentLinearGradientBruch.InterpolationColors = _renderMenuItemBackgroundParentColorBlend;
@@ -360,7 +362,9 @@ namespace DrariRia.UIElements.Menus
             }
 
             _renderMenuItemBackgroundParentSelectedPathRectangle = rect;
+            var oldPath = _renderMenuItemBackgroundParentSelectedPath;
             _renderMenuItemBackgroundParentSelectedPath = CommonFunction.CreatePath(rect, 2);
+            if (oldPath != null) oldPath.Dispose();
         }
 
         /// <summary>
@@ -374,7 +378,9 @@ namespace DrariRia.UIElements.Menus
             }
 
             _renderMenuItemBackgroundParentPressPathRectangle = rect;
+            var oldPath = _renderMenuItemBackgroundParentPressPath;
             _renderMenuItemBackgroundParentPressPath = CommonFunction.CreatePath(rect, 2, this.Table.Style.Alignment);
+            if (oldPath != null) oldPath.Dispose();
         }
 
         private SolidBrush CreateRenderMenuItemBackgroundItemSelectedBackColorBrush()
@@ -398,10 +404,12 @@ namespace DrariRia.UIElements.Menus
             // Narrowed by two pixels on each side so the gradient lines up with the path, which is
             // narrowed the same way.
             rect.Inflate(-2, 0);
+            var oldBrush = _renderMenuItemBackgroundItemSelectedLinearGradtentBrush;
             _renderMenuItemBackgroundItemSelectedLinearGradtentBrush = new LinearGradientBrush(rect, Color.Black, Color.White, LinearGradientMode.Vertical)
             {
                 InterpolationColors = _renderMenuItemBackgroundItemSelectedColorBrend
             };
+            if (oldBrush != null) oldBrush.Dispose();
         }
 
         private void CreateRenderMenuItemBackgroundItemSelectedPath(Rectangle rect)
@@ -415,7 +423,9 @@ namespace DrariRia.UIElements.Menus
             // A 2-pixel inset from each side keeps the rounded highlight off the drop-down edges;
             // corner radius 3.
             rect.Inflate(-2, 0);
+            var oldPath = _renderMenuItemBackgroundItemSelectedPath;
             _renderMenuItemBackgroundItemSelectedPath = CommonFunction.CreatePath(rect, 3);
+            if (oldPath != null) oldPath.Dispose();
         }
 
         #endregion
