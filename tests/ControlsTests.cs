@@ -135,7 +135,8 @@ namespace DrariRia.Tests
             var right = Find<ListTab>(control, t => t.Text == ">");
             Assert.NotNull(left);
             Assert.NotNull(right);
-            // The last tab added is selected, so the window ends at it and only the left arrow works.
+            // Selecting the last tab moves the window to end at it, so only the left arrow works.
+            control.Tabs[11].Select();
             Assert.True(left.Enabled);
             Assert.False(right.Enabled);
             Assert.Null(control.Tabs[0].Parent);
@@ -148,6 +149,18 @@ namespace DrariRia.Tests
             Assert.Equal(1, changes);
             Assert.Equal(10, control.SelectedIndex);
             Assert.True(right.Enabled);
+        }
+
+        [Fact]
+        public void TheFirstTabIsSelectedWhenTheControlLoads()
+        {
+            Assert.False(new ListTab("New").Selected);
+
+            Label[] pages;
+            var control = Tabs(3, out pages);
+            Assert.Equal(0, control.SelectedIndex);
+            Assert.False(control.Tabs[2].Selected);
+            Assert.Equal(0, pages[0].Parent.Controls.GetChildIndex(pages[0]));
         }
 
         [Fact]

@@ -146,7 +146,7 @@ namespace DrariRia.UIElements.Tabs
 		{
 			InitailizeMainControl();
 			InitializeBGColor();
-			HighLight = true;
+			HighLight = false;
 		}
 	}
 }

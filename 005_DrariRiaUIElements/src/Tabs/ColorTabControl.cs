@@ -955,8 +955,8 @@ namespace DrariRia.UIElements.Tabs
         protected override void OnLoad(EventArgs e)
         {
           
-            // Each tab's page is selected once, then the first tab's page, all before Load
-            // handlers run. With no tabs, nothing is selected.
+            // Each tab's page is selected once, then the first tab is highlighted and its page
+            // selected, all before Load handlers run. With no tabs, nothing is selected.
             SelectPage3();
 
             base.OnLoad(e);
@@ -971,7 +971,9 @@ namespace DrariRia.UIElements.Tabs
 
             if (this.Tabs.Count > 0)
             {
+                RefreshTabColor(this.Tabs[0]);
                 SelectPage(this.Tabs[0]);
+                RefreshTabPosition();
             }
         }
 

@@ -16,8 +16,8 @@ namespace DrariRia.UIElements.Tabs
     public class ListTab : ColorTab
     {
         /// <summary>
-        /// The tab starts selected. HighLight only refreshes colours when the value actually
-        /// changes.
+        /// Starts true so that the base constructor's HighLight = false is a change and refreshes
+        /// the colours; HighLight only refreshes them when the value actually changes.
         /// </summary>
         private bool _selected = true;
         private Decorator _dec;

@@ -13,10 +13,9 @@ namespace DrariRia.UIElements.Tabs
 	public class ListTabItem : ColorTab
 	{
 		/// <summary>
-		/// Starts true so the base constructor's HighLight = true returns early instead of using
-		/// the still-null control.
+		/// Starts false: a new tab is not selected until its tab control highlights it.
 		/// </summary>
-		private bool _selected = true;
+		private bool _selected = false;
 
 		private Control _MainControl;
 
@@ -97,7 +96,7 @@ namespace DrariRia.UIElements.Tabs
 				_MainControl.Click += Control_Click;
 				_MainControl.MouseEnter += Control_MouseEnter;
 				_MainControl.MouseLeave += Control_MouseLeave;
-				_MainControl.ForeColor = Color.White;
+				_MainControl.ForeColor = Color.FromArgb(200, 200, 200);
 				_MainControl.Dock = DockStyle.Fill;
 				_MainControl.Font = DefaultSetting.DefaultFont;
 				_MainControl.Paint += Control_Paint;
