@@ -163,6 +163,21 @@ namespace DrariRia.Tests
             Assert.Equal(0, pages[0].Parent.Controls.GetChildIndex(pages[0]));
         }
 
+        private class TabsAddedWhileBuilt : ListTabControl
+        {
+            protected override void InitailizeTabControl()
+            {
+                base.InitailizeTabControl();
+                Tabs.Add(new ListTab("Home"));
+            }
+        }
+
+        [Fact]
+        public void ASubclassCanAddTabsWhileTheControlIsBuilt()
+        {
+            Assert.Single(new TabsAddedWhileBuilt().Tabs);
+        }
+
         [Fact]
         public void MenuStripIsThemedAndItsMenuSetsFontAndIconSize()
         {

@@ -140,13 +140,14 @@ namespace DrariRia.UIElements.Tabs
         {
             InitializeComponent();
 
-            // The collection handlers must be wired before the subclass's InitailizeTabControl
-            // adds tabs. That abstract call runs before the subclass constructor body.
+            // The collection handlers and the arrow tabs must exist before the subclass's
+            // InitailizeTabControl adds tabs. That abstract call runs before the subclass
+            // constructor body.
             InitailizeTabs();
 
-            InitailizeTabControl();
-
             InitailizeNevTab();
+
+            InitailizeTabControl();
         }
 
         private void InitailizeNevTab()
