@@ -179,6 +179,27 @@ namespace DrariRia.Tests
         }
 
         [Fact]
+        public void ListTabItemTextShowsTheSelectionAndLeavesHoverBlue()
+        {
+            var control = new ListTabControl();
+            var labels = new[] { new Label(), new Label() };
+            foreach (Label label in labels)
+            {
+                control.Tabs.Add(new ListTabItem(label));
+            }
+            control.CreateControl();
+            Color unselected = Color.FromArgb(200, 200, 200);
+            Assert.Equal(Color.White, labels[0].ForeColor);
+            Assert.Equal(unselected, labels[1].ForeColor);
+
+            foreach (string handler in new[] { "OnMouseEnter", "OnMouseLeave" })
+            {
+                typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(labels[1], new object[] { EventArgs.Empty });
+            }
+            Assert.Equal(unselected, labels[1].ForeColor);
+        }
+
+        [Fact]
         public void MenuStripIsThemedAndItsMenuSetsFontAndIconSize()
         {
             var menu = new MenuStrip();

@@ -82,6 +82,7 @@ namespace DrariRia.UIElements.Tabs
 		private void Control_MouseLeave(object sender, EventArgs e)
 		{
 			Cursor = Cursors.Default;
+			RefreshForeColor();
 		}
 
 		/// <summary>
@@ -165,6 +166,8 @@ namespace DrariRia.UIElements.Tabs
 				if (_selected != value)
 				{
 					_selected = value;
+					RefreshBackColor();
+					RefreshForeColor();
 				}
 			}
 		}
