@@ -200,6 +200,17 @@ namespace DrariRia.Tests
         }
 
         [Fact]
+        public void ADecoratedControlWithNoWidthPaints()
+        {
+            var panel = new Panel { Size = new Size(0, 20) };
+            new Decorator().SetControl(panel);
+            using (var bitmap = new Bitmap(10, 20))
+            {
+                panel.DrawToBitmap(bitmap, new Rectangle(0, 0, 10, 20));
+            }
+        }
+
+        [Fact]
         public void MenuStripIsThemedAndItsMenuSetsFontAndIconSize()
         {
             var menu = new MenuStrip();

@@ -162,15 +162,16 @@ namespace DrariRia.UIElements.Tabs
 
             Rectangle rec = cur.ClientRectangle;
 
-            // A zero-height client area is skipped. The gradient brush needs a rectangle with
-            // non-zero size.
-            if (rec.Height < 1) return;
+            // A zero-width or zero-height client area is skipped. The gradient brush needs a
+            // rectangle with non-zero size.
+            if (rec.Width < 1 || rec.Height < 1) return;
 
             switch (_style)
             {
                 case ColorStyle.Solid:
                     Brush brush = new SolidBrush(_backColor);
                     e.Graphics.FillRectangle(brush, rec);
+                    brush.Dispose();
                     break;
                 case ColorStyle.Alpha:
                     // Alpha style fades from the opaque back colour to the same RGB at alpha 0, so
@@ -245,6 +246,7 @@ namespace DrariRia.UIElements.Tabs
 
             Brush brush = new LinearGradientBrush(rec, begin, end, mode);
             g.FillRectangle(brush, rec);
+            brush.Dispose();
         }
 
         private void CaseIt(Graphics g, Color clrBorder, Rectangle rec)
@@ -267,6 +269,7 @@ namespace DrariRia.UIElements.Tabs
             {
                 g.DrawRectangle(_pen, drawRec);
             }
+            _pen.Dispose();
         }
         #endregion
     }
