@@ -659,6 +659,7 @@ namespace DrariRia.UIElements.Tabs
                     panelTab.Height = this._tabHeight + this._bottomOffset;
 
                     panelTabLeft.Width = this._leftOffset;
+                    panelTabRight.Width = this._rightOffset;
                     panelTabLeft.Dock = DockStyle.Left;
                     panelTabMain.Dock = DockStyle.Fill;
                     panelTabRight.Dock = DockStyle.Right;
@@ -727,7 +728,7 @@ namespace DrariRia.UIElements.Tabs
                 maxTabs = panelTabMain.Height / this._tabWidth;
             }
 
-            for (int i = firstTabIndex; i < maxTabs; i++)
+            for (int i = 0; i < maxTabs; i++)
             {
                 ColorTab ct = this._tabList[i];
 
