@@ -12,10 +12,10 @@ namespace DrariRia.UIElements.Tabs
 	public class ListTabButton : ColorTab
 	{
 		/// <summary>
-		/// Starts true so the HighLight = true in the base constructor changes nothing, because
-		/// _MainControl is still null at that point.
+		/// Starts false, as the button starts not pushed: a new tab is not selected until its tab
+		/// control highlights it.
 		/// </summary>
-		private bool _selected = true;
+		private bool _selected = false;
 
 		private Button _MainControl;
 
