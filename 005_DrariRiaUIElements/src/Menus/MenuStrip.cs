@@ -275,7 +275,8 @@ namespace DrariRia.UIElements.Menus
                     hasSeperator = true;
                     continue;
                 }
-                if (item.Visible) hasSeperator = false;
+                // Available is what was set; Visible is false while the strip is not shown.
+                if (item.Available) hasSeperator = false;
             }
         }
 
