@@ -400,11 +400,7 @@ namespace DrariRia.UIElements.MenuEdits
                     if (imageExists && textExists)
                         comboBox_Menu_DisplayStyle.SelectedItem = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
                     else if (textExists)
-                    {
-                        // Mono clears the selection for a value outside the list, so Text is set only where it is listed.
-                        if (comboBox_Menu_DisplayStyle.Items.Contains(System.Windows.Forms.ToolStripItemDisplayStyle.Text))
-                            comboBox_Menu_DisplayStyle.SelectedItem = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-                    }
+                        comboBox_Menu_DisplayStyle.SelectedItem = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
                     else  // 至少要有文本存在
                     {
                         MessageBoxHelper.PopMessage(LocalizationMgt.GetString("RDWEPLUS_CONTROLS_MENUEDIT_MESSAGEBOX_DISPLAYTEXTNULL"), MessageType.Information);
