@@ -356,7 +356,11 @@ namespace DrariRia.UIElements.Buttons {
             // The path is built on a copy shifted by buttonOffSet. _rectangleMain stays unshifted,
             // so the cache comparison stays valid.
             newMainRec.Offset(buttonOffSet, buttonOffSet);
+            GraphicsPath mainPath = _mainPath;
             _mainPath = CreateMainPath(newMainRec);
+            if (mainPath != null) {
+                mainPath.Dispose();
+            }
         }
 
         /// <summary>
@@ -375,7 +379,11 @@ namespace DrariRia.UIElements.Buttons {
             newMainRec.Offset(buttonOffSet, buttonOffSet);
             // The brush is built from the same shifted rectangle as the path, so its gradient
             // lines up with the filled shape.
+            Brush mainBackgroundBrush = _mainBackgroundBrush;
             _mainBackgroundBrush = GetStyle().CreateBackgroundBrush(newMainRec);
+            if (mainBackgroundBrush != null) {
+                mainBackgroundBrush.Dispose();
+            }
         }
 
         /// <summary>
@@ -437,11 +445,15 @@ namespace DrariRia.UIElements.Buttons {
             // The brush rectangle is inflated by 2 px on every side. For the 100x40 Top case that
             // makes (2, 30, 96, 11), so the notch fill falls inside the gradient bounds.
             newRec.Inflate(2, 2);
+            LinearGradientBrush bottomBackgroundLinearGradientBrush = _bottomBackgroundLinearGradientBrush;
             _bottomBackgroundLinearGradientBrush = new LinearGradientBrush(
                 newRec,
                 backgroundEndColor,
                 backgroundStartColor,
                 GetStyle().GetLinearGradientMode());
+            if (bottomBackgroundLinearGradientBrush != null) {
+                bottomBackgroundLinearGradientBrush.Dispose();
+            }
         }
 
         /// <summary>
@@ -459,7 +471,11 @@ namespace DrariRia.UIElements.Buttons {
             _borderPushed = Pushed;
             // The notch uses the unshifted strip rectangle, unlike the main path, which is offset
             // by buttonOffSet.
+            GraphicsPath borderPath = _borderPath;
             _borderPath = CreateBottomPath(_rectangleBottom);
+            if (borderPath != null) {
+                borderPath.Dispose();
+            }
         }
 
         #endregion
@@ -500,8 +516,9 @@ namespace DrariRia.UIElements.Buttons {
                         path.AddArc(rectangle.Left, rectangle.Top, 2 * GetStyle().Radius, 2 * GetStyle().Radius, 180, 90);
                     }
                     else {
-                        // The GraphicsPath created above is replaced here by the path that the
-                        // style returns.
+                        // The empty GraphicsPath created above is disposed and replaced here by
+                        // the path that the style returns.
+                        path.Dispose();
                         path = GetStyle().CreatePath(rectangle);
                     }
                     break;
@@ -526,6 +543,7 @@ namespace DrariRia.UIElements.Buttons {
                         path.AddArc(rectangle.Right - 2 * GetStyle().Radius, rectangle.Bottom - 2 * GetStyle().Radius, 2 * GetStyle().Radius, 2 * GetStyle().Radius, 0, 90);
                     }
                     else {
+                        path.Dispose();
                         path = GetStyle().CreatePath(rectangle);
                     }
                     break;
@@ -550,6 +568,7 @@ namespace DrariRia.UIElements.Buttons {
                         path.AddArc(rectangle.Left, rectangle.Bottom - 2 * GetStyle().Radius, 2 * GetStyle().Radius, 2 * GetStyle().Radius, 90, 90);
                     }
                     else {
+                        path.Dispose();
                         path = GetStyle().CreatePath(rectangle);
                     }
                     break;
@@ -574,6 +593,7 @@ namespace DrariRia.UIElements.Buttons {
                         path.AddArc(rectangle.Right - 2 * GetStyle().Radius, rectangle.Top, 2 * GetStyle().Radius, 2 * GetStyle().Radius, 270, 90);
                     }
                     else {
+                        path.Dispose();
                         path = GetStyle().CreatePath(rectangle);
                     }
                     break;
@@ -655,25 +675,33 @@ namespace DrariRia.UIElements.Buttons {
         protected override void OnResize(EventArgs e) {
             base.OnResize(e);
 
-            // Resizing drops every cached path, brush and the pen, so that nothing built for the
-            // old size is reused.
+            // Resizing disposes and drops every cached path and brush, so that nothing built for
+            // the old size is reused. The pen does not depend on the size; it is made again.
             if (_mainBackgroundBrush != null) {
+                _mainBackgroundBrush.Dispose();
                 _mainBackgroundBrush = null;
             }
 
             if (_mainPath != null) {
+                _mainPath.Dispose();
                 _mainPath = null;
             }
 
             if (_borderPen != null) {
-                _borderPen = null;
+                Pen borderPen = _borderPen;
+                using (Brush borderBrush = GetStyle().CreateBorderBrush()) {
+                    _borderPen = new Pen(borderBrush);
+                }
+                borderPen.Dispose();
             }
 
             if (_borderPath != null) {
+                _borderPath.Dispose();
                 _borderPath = null;
             }
 
             if (_bottomBackgroundLinearGradientBrush != null) {
+                _bottomBackgroundLinearGradientBrush.Dispose();
                 _bottomBackgroundLinearGradientBrush = null;
             }
 
