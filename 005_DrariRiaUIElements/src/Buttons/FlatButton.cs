@@ -63,7 +63,8 @@ namespace DrariRia.UIElements.Buttons
             Rectangle rect = this.ClientRectangle;
             rect.Inflate(-1, -1);
             rect.Offset(this.buttonOffSet, this.buttonOffSet);
-            return new Pen(Style.CreateBorderBrush(rect));
+            using (Brush brush = Style.CreateBorderBrush(rect))
+                return new Pen(brush);
         }
     }
 }

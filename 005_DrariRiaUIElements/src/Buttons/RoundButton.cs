@@ -172,6 +172,7 @@ namespace DrariRia.UIElements.Buttons
             }
             
             FillShape(g, pgb, buttonRect);
+            pgb.Dispose();
         }
         protected virtual void DrawInnerBevel(Graphics g, Rectangle rect, int depth, Color buttonColor)
         {
@@ -189,6 +190,7 @@ namespace DrariRia.UIElements.Buttons
             lgb.Blend = innerBevelBlend;
 
             FillShape(g, lgb, rect);
+            lgb.Dispose();
         }
         /// <summary>
         /// Tilts the angle by 15 degrees per unit of ar = 1 - W/H. A 100x50 control gives ar -1, so
@@ -204,7 +206,10 @@ namespace DrariRia.UIElements.Buttons
         }
         protected virtual void BuildGraphicsPath(Rectangle buttonRect)
         {
+            GraphicsPath oldPath = bpath;
             bpath = new GraphicsPath();
+            if (oldPath != null)
+                oldPath.Dispose();
             // The outer ellipse is one pixel larger than the face on each side.
             Rectangle bRect1 = new Rectangle(buttonRect.X - 1, buttonRect.Y - 1, buttonRect.Width + 2, buttonRect.Height + 2);
             AddShape(bpath, bRect1);
@@ -225,7 +230,10 @@ namespace DrariRia.UIElements.Buttons
             e.Inflate(1, 1);
             // The brush bounds are one pixel larger than the filled ellipse, so the gradient's
             // ends fall just outside it.
+            LinearGradientBrush oldBrush = edgeBrush;
             edgeBrush = new LinearGradientBrush(e, buttonLight, buttonDark, GetLightAngle(lightAngle));
+            if (oldBrush != null)
+                oldBrush.Dispose();
             
             //Uses a bell shaped blend to produce button edge
             edgeBlend = new Blend();
@@ -257,6 +265,7 @@ namespace DrariRia.UIElements.Buttons
             // shrinks by the full recessDepth.
             ShrinkShape(ref g, ref recessRect2, 1);
             FillShape(g, recessBrush, recessRect2);
+            recessBrush.Dispose();
             ShrinkShape(ref g, ref recessRect, recessDepth);
         }
         /// <summary>
