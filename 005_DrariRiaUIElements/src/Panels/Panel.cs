@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -65,8 +66,8 @@ namespace DrariRia.UIElements.Panels
                     return;
 
                 Style.Radius = value;
-                // The region and the cached paths are not rebuilt here; they are only rebuilt when
-                // PanelStyleChanged runs, for example on resize.
+                // The region and the cached paths follow the new corners.
+                PanelStyleChanged();
                 Invalidate();
             }
         }
@@ -138,14 +139,18 @@ namespace DrariRia.UIElements.Panels
         /// <summary>PanelStyle Changed.</summary>
         public virtual void PanelStyleChanged()
         {
-            // Replaces the earlier region, pen, path, brush and background region without
-            // disposing them, so every resize allocates new GDI+ objects.
+            // The earlier region, pen, path, brushes and background region are disposed once
+            // their replacements are set.
+            IDisposable[] old = { Region, borderPen, borderPath, backgroundBrush, backgroundRegion, fillBackgroundSolidBrush };
             Region = CreateRegion();
             borderPen = CreateBorderPen();
             borderPath = CreateBorderPath();
             backgroundBrush = CreateBackgroundBrush();
             backgroundRegion = CreateBackgroundRegion();
             fillBackgroundSolidBrush = CreateFillBackgroundSolidBrush();
+            foreach (IDisposable item in old)
+                if (item != null)
+                    item.Dispose();
         }
 
         /// <summary>Calculate Bounds.</summary>
@@ -159,7 +164,8 @@ namespace DrariRia.UIElements.Panels
         {
             // Clips the control's window to the style's path, which is what gives the panel
             // rounded corners.
-            return new Region(CreatePath(ClientRectangle));
+            using (GraphicsPath path = CreatePath(ClientRectangle))
+                return new Region(path);
         }
 
         /// <summary>Create Path.</summary>
@@ -197,7 +203,8 @@ namespace DrariRia.UIElements.Panels
         {
             var rect = ClientRectangle;
 
-            return new Pen(Style.CreateBorderBrush(rect));
+            using (Brush brush = Style.CreateBorderBrush(rect))
+                return new Pen(brush);
         }
 
         /// <summary>Draw Background.</summary>
@@ -213,7 +220,8 @@ namespace DrariRia.UIElements.Panels
         {
             var rect = ClientRectangle;
 
-            return new Region(Style.CreatePath(rect));
+            using (GraphicsPath path = Style.CreatePath(rect))
+                return new Region(path);
         }
 
         /// <summary>Create Background Brush.</summary>

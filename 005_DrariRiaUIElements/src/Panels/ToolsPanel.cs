@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using DrariRia.UIElements.Themes.Styles;
@@ -46,15 +47,21 @@ namespace DrariRia.UIElements.Panels
             base.Initialize(Style);
 
             // These pens and the brush were already made by PanelStyleChanged during
-            // base.Initialize; they are created again here without disposing the first set.
+            // base.Initialize; they are created again here and the first set is disposed.
+            IDisposable[] first = { _borderColorOutPen, _borderColorMidPen, _borderColorInPen, _backgroundBrush };
             _borderColorOutPen = CreateBorderColorOutPen();
             _borderColorMidPen = CreateBorderColorMidPen();
             _borderColorInPen = CreateBorderColorInPen();
             _backgroundBrush = CreateBackgroundBrush();
+            foreach (IDisposable item in first)
+                if (item != null)
+                    item.Dispose();
         }
 
         public override void PanelStyleChanged()
         {
+            // The earlier paths, pens and brush are disposed once their replacements are set.
+            IDisposable[] old = { _BorderOutPath, _BorderMidPath, _borderInPath, _backgroundPath, _borderColorOutPen, _borderColorMidPen, _borderColorInPen, _backgroundBrush };
             base.PanelStyleChanged();
 
             _BorderOutPath = CreateBorderOutPath();
@@ -67,6 +74,9 @@ namespace DrariRia.UIElements.Panels
             _borderColorInPen = CreateBorderColorInPen();
 
             _backgroundBrush = CreateBackgroundBrush();
+            foreach (IDisposable item in old)
+                if (item != null)
+                    item.Dispose();
         }
 
         protected override void DrawBorder(Graphics g)
