@@ -59,7 +59,8 @@ namespace DrariRia.UIElements.ScreenSelecter
             base.OnPaintBackground(e);
             // Filled again over the base background so the colours chosen by SetColor show in
             // full.
-            e.Graphics.FillRectangle(new SolidBrush(this.BackColor), this.ClientRectangle);
+            using (SolidBrush brush = new SolidBrush(this.BackColor))
+                e.Graphics.FillRectangle(brush, this.ClientRectangle);
         }
 
         /// <summary>
@@ -147,7 +148,9 @@ namespace DrariRia.UIElements.ScreenSelecter
                 s = (int)(this.Font.Size);
             }
             Font tFont = new Font(this.Font.FontFamily, s, this.Font.Style);
-            e.Graphics.DrawString(screenIndex.ToString(), tFont, new SolidBrush(this.ForeColor), this.ClientRectangle, format);
+            SolidBrush brush = new SolidBrush(this.ForeColor);
+            e.Graphics.DrawString(screenIndex.ToString(), tFont, brush, this.ClientRectangle, format);
+            tFont.Dispose();
 
             // Position and size text use one eighth of the height, 15 for a 120-pixel tile, with
             // the same fallback.
@@ -166,14 +169,17 @@ namespace DrariRia.UIElements.ScreenSelecter
             e.Graphics.DrawString(string.Format("X:{0}; Y:{1}", 
                 this.CurrentScreen.Bounds.Location.X ,
                 this.CurrentScreen.Bounds.Location.Y),
-                tFont, new SolidBrush(this.ForeColor), rect, format);
+                tFont, brush, rect, format);
 
 
             rect = new Rectangle(this.ClientRectangle.X, (int)(this.ClientRectangle.Bottom - (tFont.Size + 2) * 1), this.ClientRectangle.Width, (int)tFont.Size + 2);
             e.Graphics.DrawString(string.Format("W:{0}; H:{1}", 
                 this.CurrentScreen.Bounds.Size.Width ,
                 this.CurrentScreen.Bounds.Size.Height),
-                tFont, new SolidBrush(this.ForeColor), rect, format);
+                tFont, brush, rect, format);
+            tFont.Dispose();
+            brush.Dispose();
+            format.Dispose();
         }
     }
 }
