@@ -361,7 +361,11 @@ namespace DrariRia.UIElements.Buttons
         protected virtual void SetRegion()
         {
             Rectangle rect = this.ClientRectangle;
-            this.Region = new Region(this.CreatePath(rect));
+            Region region = this.Region;
+            using (GraphicsPath path = this.CreatePath(rect))
+                this.Region = new Region(path);
+            if (region != null)
+                region.Dispose();
         }
 
         protected virtual void FillBackground(Graphics g, Rectangle rect)
@@ -465,7 +469,9 @@ namespace DrariRia.UIElements.Buttons
             Rectangle rect = this.ClientRectangle;
             rect.Inflate(-1, -1);
             rect.Offset(this.buttonOffSet, this.buttonOffSet);
-            Pen pen = new Pen(Style.CreateBorderBrush(rect));
+            Pen pen;
+            using (Brush brush = Style.CreateBorderBrush(rect))
+                pen = new Pen(brush);
             // A focused button gets a 2-pixel border; the pen is only rebuilt in
             // ClientRectangleChanged, which the gotFocus setter calls.
             if (gotFocus)
@@ -509,7 +515,8 @@ namespace DrariRia.UIElements.Buttons
         {
             Rectangle textRect = this.textRectangle;
             textRect.Offset(this.buttonOffSet,this.buttonOffSet);
-            // A new brush is created on every text draw and assigned over the previous one.
+            // A new brush is created on every text draw, so the text follows the state's colour;
+            // the previous one is disposed.
             this.CreateTextBrush();
             if (_textBrush != null  && _textStringFormat != null)
                 DrawString(g, this.Text, this.Style.Font, _textBrush, textRect, _textStringFormat);
@@ -517,7 +524,10 @@ namespace DrariRia.UIElements.Buttons
         
         private void CreateTextBrush()
         {
+            SolidBrush textBrush = _textBrush;
             _textBrush = new SolidBrush(this.ForeColor);
+            if (null != textBrush)
+                textBrush.Dispose();
         }
 
         /// <summary>
@@ -567,11 +577,10 @@ namespace DrariRia.UIElements.Buttons
                     textrect.Location = new Point((int)(rect.Left + (rect.Width - sfRect.Width) / 2), rect.Top);
                     break;
                 case ContentAlignment.TopLeft:
-                    textrect.Location = new Point(rect.Left, (int)(rect.Top + rect.Height - sfRect.Height));
+                    textrect.Location = new Point(rect.Left, rect.Top);
                     break;
                 case ContentAlignment.TopRight:
-                    textrect.Location = new Point((int)(rect.Left + (rect.Width - sfRect.Width)),
-                                                  (int)(rect.Top + rect.Height - sfRect.Height));
+                    textrect.Location = new Point((int)(rect.Left + (rect.Width - sfRect.Width)), rect.Top);
                     break;
                 default:
                     textrect.Location = new Point((int)(rect.Left + (rect.Width - sfRect.Width) / 2),
@@ -633,16 +642,16 @@ namespace DrariRia.UIElements.Buttons
                     stringFormat.Alignment = StringAlignment.Far;
                     break;
                 case ContentAlignment.TopCenter:
-                    stringFormat.LineAlignment = StringAlignment.Center;
-                    stringFormat.Alignment = StringAlignment.Near;
+                    stringFormat.LineAlignment = StringAlignment.Near;
+                    stringFormat.Alignment = StringAlignment.Center;
                     break;
                 case ContentAlignment.TopLeft:
                     stringFormat.LineAlignment = StringAlignment.Near;
                     stringFormat.Alignment = StringAlignment.Near;
                     break;
                 case ContentAlignment.TopRight:
-                    stringFormat.LineAlignment = StringAlignment.Far;
-                    stringFormat.Alignment = StringAlignment.Near;
+                    stringFormat.LineAlignment = StringAlignment.Near;
+                    stringFormat.Alignment = StringAlignment.Far;
                     break;
                 default:
                     stringFormat.LineAlignment = StringAlignment.Center;
@@ -835,6 +844,8 @@ namespace DrariRia.UIElements.Buttons
         //初始化画笔、画刷、区域
         protected virtual void ClientRectangleChanged()
         {
+            // The objects made for the old size are disposed once their replacements are set.
+            IDisposable[] old = { _fillBackgroundBrush, _borderPen, _borderPath, _borderFocusPen, _borderFocusPath, _backgroundBrush, _backgroundPath };
             _fillBackgroundBrush = CreateFillBackgroundBrush();
             _fillBackgroundRect = CreateFillBackgroundRect();
 
@@ -846,6 +857,9 @@ namespace DrariRia.UIElements.Buttons
 
             _backgroundBrush = CreateBackgroundBrush();
             _backgroundPath = CreateBackgroundPath();
+            foreach (IDisposable item in old)
+                if (item != null)
+                    item.Dispose();
         }
         #endregion
 
@@ -894,6 +908,9 @@ namespace DrariRia.UIElements.Buttons
                 if (Style.Radius == value)
                     return;
                 Style.Radius = value;
+                // The region and the cached paths follow the new corners.
+                SetRegion();
+                ClientRectangleChanged();
                 this.Invalidate();
             }
         }
