@@ -20,8 +20,9 @@ namespace DrariRia.UIElements.Themes.Styles
 
         /// <summary>
         /// Copies only the values set on the other style onto this one. Null strings and arrays,
-        /// empty colours and sizes, a Radius of zero or less, and offsets of zero are skipped, so
-        /// they can never clear a value here. Anything that is not a ButtonStyle is ignored.
+        /// empty colours and sizes, a NULL ShowModle, a Radius of zero or less, and offsets of zero
+        /// are skipped, so they can never clear a value here. Anything that is not a ButtonStyle
+        /// is ignored.
         /// </summary>
         public void Merge(UIElements.Themes.Styles.IStyle style)
         {
@@ -45,8 +46,8 @@ namespace DrariRia.UIElements.Themes.Styles
             if (buttonStyle.tipText != null)
                 this.tipText = buttonStyle.tipText;
 
-            // The bools and ShowModle are always taken from the other style, because copying when
-            // they differ gives the same result as copying them outright.
+            // The bools are always taken from the other style, because copying when they differ
+            // gives the same result as copying them outright.
             if (buttonStyle.UseMnemonic != this.UseMnemonic)
                 this.UseMnemonic = buttonStyle.UseMnemonic;
 
@@ -108,7 +109,7 @@ namespace DrariRia.UIElements.Themes.Styles
             if (!buttonStyle.MaskColor.IsEmpty)
                 this.MaskColor = buttonStyle.MaskColor;
 
-            if (buttonStyle.ShowModle != this.ShowModle)
+            if (buttonStyle.ShowModle != ShowModlue.NULL)
                 this.ShowModle = buttonStyle.ShowModle;
 
             // A Radius of zero cannot override, so merging cannot turn rounded corners back to
