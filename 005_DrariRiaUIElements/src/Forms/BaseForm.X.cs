@@ -312,7 +312,12 @@ namespace DrariRia.UIElements.Forms
 
         protected virtual void ClientRectangleChanged()
         {
+            Drawing.Drawing2D.GraphicsPath borderPath = _borderPath;
             _borderPath = CreateBorderPath();
+            if (borderPath != null)
+            {
+                borderPath.Dispose();
+            }
         }
 
         private void BaseForm_MdiChildActivate(object sender, EventArgs e)
@@ -571,7 +576,7 @@ namespace DrariRia.UIElements.Forms
 
         /// <summary>
         /// The cached rectangle is compared first, so a resize that keeps the client size does not
-        /// allocate a new Region or GraphicsPath.
+        /// allocate a new Region or GraphicsPath. The region replaced is disposed.
         /// </summary>
         private void SetRegion()
         {
@@ -581,7 +586,12 @@ namespace DrariRia.UIElements.Forms
             {
                 return;
             }
+            Drawing.Region region = this.Region;
             this.Region = CreateRegion(this.ClientRectangle);
+            if (region != null)
+            {
+                region.Dispose();
+            }
         }
 
         /// <summary>
@@ -595,9 +605,12 @@ namespace DrariRia.UIElements.Forms
                 return createRegion_Region;
             }
             createRegion_ClientRectangle = rectangle;
-            // The previous cached Region is not disposed here when the size changes, and
-            // Form.Region takes the new one.
-            createRegion_Region = new Drawing.Region(CreatePath(createRegion_ClientRectangle));
+            // The previous cached Region is not disposed here, as Form.Region still holds it;
+            // SetRegion disposes it once Form.Region takes the new one.
+            using (Drawing.Drawing2D.GraphicsPath path = CreatePath(createRegion_ClientRectangle))
+            {
+                createRegion_Region = new Drawing.Region(path);
+            }
             return createRegion_Region;
         }
 
@@ -1322,17 +1335,9 @@ namespace DrariRia.UIElements.Forms
             }
             if (_closeButtonRect.Contains(e.X, e.Y))
             {
-                try
-                {
-                    CancelEventArgs closeCancelEventArgs = new CancelEventArgs(true);
-                    base.OnClosing(closeCancelEventArgs);
-                    if (closeCancelEventArgs.Cancel)
-                    {
-                        this.Close();
-                    }
-                    _selectedCloseButton = false;
-                }
-                catch { }
+                // Close raises the closing events once; a handler that cancels keeps the form open.
+                this.Close();
+                _selectedCloseButton = false;
                 return;
             }
             // Dragging only starts inside _titleBarMoveRect, which leaves out the icon area and
@@ -1390,6 +1395,7 @@ namespace DrariRia.UIElements.Forms
         /// </summary>
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            base.OnMouseMove(e);
             if (_minButtonRect.Contains(e.X, e.Y))
             {
                 if (!_selectedMinButton)
