@@ -254,9 +254,9 @@ namespace DrariRia.UIElements.Forms
                 case WindowsMessages.WM_NCHITTEST:
                     // The low and high words of lParam hold signed screen coordinates, so the cast
                     // to Int16 keeps negative values on monitors left of or above the primary
-                    // screen.
-                    int px = (Int16) (m.LParam.ToInt32() & 0xFFFF);
-                    int py = (Int16) ((m.LParam.ToInt32() & 0xFFFF0000) >> 16);
+                    // screen. ToInt64 also reads a 64-bit lParam that does not fit an Int32.
+                    int px = (Int16) (m.LParam.ToInt64() & 0xFFFF);
+                    int py = (Int16) ((m.LParam.ToInt64() & 0xFFFF0000) >> 16);
                     var ps = new Point(px, py);
                     Console.Write("Source Point X:" + ps.X + " Y:" + ps.Y);
                     ps = PointToClient(ps);
