@@ -55,14 +55,17 @@ namespace DrariRia.Tests
                 host.AddChild(query);
                 host.AddChild(mpr);
                 Assert.Equal(new[] { "Query", "MPR" }, Buttons(host).Select(b => b.Text).ToArray());
-                Assert.Equal(new[] { true, false }, Pushed(host));
-
-                Buttons(host)[1].PerformClick();
+                // The child added last comes to the front, its button pushed.
                 Assert.Same(mpr, host.ActiveMdiChild);
                 Assert.Equal(new[] { false, true }, Pushed(host));
 
-                query.Activate();
+                Buttons(host)[0].PerformClick();
+                Assert.Same(query, host.ActiveMdiChild);
                 Assert.Equal(new[] { true, false }, Pushed(host));
+
+                mpr.Activate();
+                Assert.Equal(new[] { false, true }, Pushed(host));
+                query.Activate();
 
                 host.RemoveChild(query);
                 Assert.Equal(1, host.ChildCount);

@@ -132,7 +132,7 @@ namespace DrariRia.UIElements.Forms
             }
             var button = CreateFormButton(childForm);
             // Read before the new child is added to the collection, so only the first child's
-            // button starts pushed.
+            // button starts pushed; activating a later child pushes its button instead.
             if (ChildCount == 0)
             {
                 button.Pushed = true;
@@ -143,7 +143,7 @@ namespace DrariRia.UIElements.Forms
 
             ChildFormCollenction.Add(childForm);
 
-            ((IchildForm)ChildFormCollenction[0]).Activate();
+            childForm.Activate();
             Invalidate();
         }
 
